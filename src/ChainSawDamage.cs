@@ -60,7 +60,7 @@ public class ChainSawDamage : MonoBehaviour {
 			if (bloodEf) {
 				// DontRequireReceiver makes a hit on an object without a handler do nothing
 				// instead of logging an error.
-				other.SendMessage ("ApplyDamage", Damage, SendMessageOptions.DontRequireReceiver);
+				other.SendMessage ("ApplyMeleeDamage", Damage, SendMessageOptions.DontRequireReceiver);
 
 				GameObject meleeEffect = BloodeffectPoolScript.GetPooledObject ();
 				meleeEffect.transform.position = effectPlace.position;

@@ -79,9 +79,7 @@ public class ManoBulletMover2 : MonoBehaviour
     {
 
        
-            // Sends ApplyDamage, not ApplyBulletDamage, so only receivers of that message take
-            // damage.
-            collision.gameObject.SendMessage("ApplyDamage", Damage, SendMessageOptions.DontRequireReceiver);
+            collision.gameObject.SendMessage("ApplyBulletDamage", Damage, SendMessageOptions.DontRequireReceiver);
 
             GetComponent<Collider>().enabled = false;
             GetComponent<Renderer>().enabled = false;

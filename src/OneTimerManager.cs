@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Advertisements;
 
 public class OneTimerManager : MonoBehaviour {
     [Header("Type")]
@@ -102,6 +103,7 @@ public class OneTimerManager : MonoBehaviour {
         {
             notEnough.SetActive(false);
         }
+        Advertisement.Show(new ShowOptions { resultCallback = result => { if (result == ShowResult.Finished) WatchAdSucces(); else WatchAdFailed(); } });
     }
     public void WatchAdSucces()
     {

@@ -389,13 +389,12 @@ public class UpgradesManager : MonoBehaviour
         if (SaveLoadManager.Exists("CraftsmanUpgrade"))
         {
             crafstmanLvl = SaveLoadManager.LoadInt("CraftsmanUpgrade");
-            if (crafstmanLvl == 1)
+            if (crafstmanLvl >= 1)
             {
-                // Level 1 and higher levels are separate branches, so levels 2 to 5 change the HP
-                // without turning on the fixer here.
+                // Every level from 1 turns on the fixer; levels 2 to 5 also raise the HP below.
                 fenceFixer.SetActive(true);
             }
-            else if (crafstmanLvl == 2)
+            if (crafstmanLvl == 2)
             {
                 repairedFenceHP = 110f;
             }

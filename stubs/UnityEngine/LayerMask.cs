@@ -1,0 +1,52 @@
+// Stand-in for Unity's LayerMask: a bit mask of layers; layer names come from the table the host
+// fills (Host.SetLayer), with Unity's built-in ones.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct LayerMask
+    {
+        static readonly Dictionary<int, string> names = new Dictionary<int, string>
+        {
+            { 0, "Default" }, { 1, "TransparentFX" }, { 2, "Ignore Raycast" }, { 4, "Water" }, { 5, "UI" }
+        };
+
+        int m_Mask;
+
+        public int value { get { return m_Mask; } set { m_Mask = value; } }
+
+        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
+        public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
+
+        internal static void SetName(int layer, string name)
+        {
+            foreach (KeyValuePair<int, string> p in new List<KeyValuePair<int, string>>(names))
+                if (p.Value == name) names.Remove(p.Key);
+            names[layer] = name;
+        }
+
+        public static int NameToLayer(string layerName)
+        {
+            foreach (KeyValuePair<int, string> p in names)
+                if (p.Value == layerName) return p.Key;
+            return -1;
+        }
+
+        public static string LayerToName(int layer)
+        {
+            string n;
+            return names.TryGetValue(layer, out n) ? n : "";
+        }
+
+        public static int GetMask(params string[] layerNames)
+        {
+            int mask = 0;
+            foreach (string n in layerNames)
+            {
+                int layer = NameToLayer(n);
+                if (layer >= 0) mask |= 1 << layer;
+            }
+            return mask;
+        }
+    }
+}

@@ -1,0 +1,226 @@
+// Stand-in for Unity's Transform: local position/rotation/scale under a parent, world values
+// worked out through the parent chain, children, Find by path, Translate/Rotate/LookAt.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum Space { World, Self }
+
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform hostParent;
+        internal readonly List<Transform> hostChildren = new List<Transform>();
+        Vector3 m_localPosition = Vector3.zero;
+        Quaternion m_localRotation = Quaternion.identity;
+        Vector3 m_localScale = Vector3.one;
+
+        public Vector3 localPosition { get { return m_localPosition; } set { m_localPosition = value; } }
+        public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value.normalized; } }
+        public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
+
+        public Vector3 localEulerAngles
+        {
+            get { return m_localRotation.eulerAngles; }
+            set { m_localRotation = Quaternion.Euler(value); }
+        }
+
+        public Vector3 position
+        {
+            get { return hostParent == null ? m_localPosition : hostParent.TransformPoint(m_localPosition); }
+            set { m_localPosition = hostParent == null ? value : hostParent.InverseTransformPoint(value); }
+        }
+
+        public Quaternion rotation
+        {
+            get { return hostParent == null ? m_localRotation : hostParent.rotation * m_localRotation; }
+            set { m_localRotation = (hostParent == null ? value : Quaternion.Inverse(hostParent.rotation) * value).normalized; }
+        }
+
+        public Vector3 eulerAngles
+        {
+            get { return rotation.eulerAngles; }
+            set { rotation = Quaternion.Euler(value); }
+        }
+
+        public Vector3 lossyScale
+        {
+            get { return hostParent == null ? m_localScale : Vector3.Scale(hostParent.lossyScale, m_localScale); }
+        }
+
+        public Vector3 forward
+        {
+            get { return rotation * Vector3.forward; }
+            set { rotation = Quaternion.LookRotation(value); }
+        }
+
+        public Vector3 right
+        {
+            get { return rotation * Vector3.right; }
+            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
+        }
+
+        public Vector3 up
+        {
+            get { return rotation * Vector3.up; }
+            set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
+        }
+
+        // ---- hierarchy ----
+
+        public Transform parent
+        {
+            get { return hostParent; }
+            set { SetParent(value, true); }
+        }
+
+        public Transform root
+        {
+            get
+            {
+                Transform t = this;
+                while (t.hostParent != null) t = t.hostParent;
+                return t;
+            }
+        }
+
+        public int childCount { get { return hostChildren.Count; } }
+
+        public Transform GetChild(int index) { return hostChildren[index]; }
+
+        public IEnumerator GetEnumerator() { return hostChildren.ToArray().GetEnumerator(); }
+
+        public void SetParent(Transform parent) { SetParent(parent, true); }
+
+        public void SetParent(Transform newParent, bool worldPositionStays)
+        {
+            if (newParent == hostParent) return;
+            for (Transform t = newParent; t != null; t = t.hostParent)
+                if (t == this) return; // would make a loop
+            Vector3 pos = position;
+            Quaternion rot = rotation;
+            Vector3 scale = lossyScale;
+            if (hostParent != null) hostParent.hostChildren.Remove(this);
+            hostParent = newParent;
+            if (newParent != null) newParent.hostChildren.Add(this);
+            if (worldPositionStays)
+            {
+                position = pos;
+                rotation = rot;
+                Vector3 ps = newParent == null ? Vector3.one : newParent.lossyScale;
+                m_localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+            }
+            Host.ParentChanged(gameObject);
+        }
+
+        static float Div(float a, float b) { return b == 0f ? a : a / b; }
+
+        public Transform Find(string name)
+        {
+            Transform t = this;
+            foreach (string part in name.Split('/'))
+            {
+                Transform found = null;
+                foreach (Transform child in t.hostChildren)
+                    if (child.gameObject.name == part) { found = child; break; }
+                if (found == null) return null;
+                t = found;
+            }
+            return t;
+        }
+
+        public bool IsChildOf(Transform parent)
+        {
+            for (Transform t = this; t != null; t = t.hostParent)
+                if (t == parent) return true;
+            return false;
+        }
+
+        public int GetSiblingIndex() { return hostParent == null ? 0 : hostParent.hostChildren.IndexOf(this); }
+
+        public void SetAsLastSibling()
+        {
+            if (hostParent == null) return;
+            hostParent.hostChildren.Remove(this);
+            hostParent.hostChildren.Add(this);
+        }
+
+        public void SetAsFirstSibling()
+        {
+            if (hostParent == null) return;
+            hostParent.hostChildren.Remove(this);
+            hostParent.hostChildren.Insert(0, this);
+        }
+
+        // ---- space conversions ----
+
+        public Vector3 TransformPoint(Vector3 p)
+        {
+            Vector3 local = m_localPosition + m_localRotation * Vector3.Scale(m_localScale, p);
+            return hostParent == null ? local : hostParent.TransformPoint(local);
+        }
+
+        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
+
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            Vector3 inParent = hostParent == null ? p : hostParent.InverseTransformPoint(p);
+            Vector3 v = Quaternion.Inverse(m_localRotation) * (inParent - m_localPosition);
+            return new Vector3(Div(v.x, m_localScale.x), Div(v.y, m_localScale.y), Div(v.z, m_localScale.z));
+        }
+
+        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
+        public Vector3 TransformDirection(float x, float y, float z) { return rotation * new Vector3(x, y, z); }
+        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
+        public Vector3 TransformVector(Vector3 v) { return rotation * Vector3.Scale(lossyScale, v); }
+
+        // ---- moving ----
+
+        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            position += relativeTo == Space.World ? translation : TransformDirection(translation);
+        }
+
+        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
+        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
+
+        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
+
+        public void Rotate(Vector3 eulers, Space relativeTo)
+        {
+            Quaternion q = Quaternion.Euler(eulers);
+            if (relativeTo == Space.Self) localRotation = m_localRotation * q;
+            else rotation = q * rotation;
+        }
+
+        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
+        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
+
+        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
+
+        public void Rotate(Vector3 axis, float angle, Space relativeTo)
+        {
+            if (relativeTo == Space.Self) localRotation = m_localRotation * Quaternion.AngleAxis(angle, axis);
+            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+        }
+
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            Quaternion q = Quaternion.AngleAxis(angle, axis);
+            position = point + q * (position - point);
+            rotation = q * rotation;
+        }
+
+        public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
+        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
+        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
+
+        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        {
+            Vector3 d = worldPosition - position;
+            if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, worldUp);
+        }
+    }
+}

@@ -1,0 +1,82 @@
+// Stand-in for Unity UI's Selectable, ColorBlock, Button, Toggle and Slider: what a control holds
+// (colours, value, listeners). The host presses them by invoking onClick or setting isOn; nothing
+// is drawn.
+using UnityEngine.Events;
+
+namespace UnityEngine.UI
+{
+    public struct ColorBlock
+    {
+        public Color normalColor;
+        public Color highlightedColor;
+        public Color pressedColor;
+        public Color disabledColor;
+    }
+
+    public class Selectable : MonoBehaviour
+    {
+        public bool interactable = true;
+        public ColorBlock colors = new ColorBlock
+        {
+            normalColor = new Color(1f, 1f, 1f, 1f),
+            highlightedColor = new Color(0.9607843f, 0.9607843f, 0.9607843f, 1f),
+            pressedColor = new Color(0.784313738f, 0.784313738f, 0.784313738f, 1f),
+            disabledColor = new Color(0.784313738f, 0.784313738f, 0.784313738f, 0.5019608f)
+        };
+    }
+
+    public class Button : Selectable
+    {
+        public UnityEvent onClick = new UnityEvent();
+    }
+
+    /// <summary>
+    /// Setting isOn to a new value calls onValueChanged with it.
+    /// </summary>
+    public class Toggle : Selectable
+    {
+        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
+
+        bool m_isOn = true;
+
+        public bool isOn
+        {
+            get { return m_isOn; }
+            set
+            {
+                if (m_isOn == value)
+                    return;
+                m_isOn = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+    }
+
+    /// <summary>
+    /// value stays within minValue..maxValue.
+    /// </summary>
+    public class Slider : Selectable
+    {
+        float m_minValue;
+        float m_maxValue = 1f;
+        float m_value;
+
+        public float minValue
+        {
+            get { return m_minValue; }
+            set { m_minValue = value; this.value = m_value; }
+        }
+
+        public float maxValue
+        {
+            get { return m_maxValue; }
+            set { m_maxValue = value; this.value = m_value; }
+        }
+
+        public float value
+        {
+            get { return m_value; }
+            set { m_value = Mathf.Clamp(value, m_minValue, m_maxValue); }
+        }
+    }
+}
