@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using RootMotion.FinalIK;
 using Make = Build;
 
@@ -22,7 +21,7 @@ public static partial class DayScene
     static readonly string[] Arsenal =
     {
         "0 Fists F FistsHit - FistsIdle fists 10 0 0 0 0 0 -",
-        "1 Rifle G XL9mm2 XL9mm3 XL9mm1 XL9mm 5 8 8 20 3 1 Scope,Grip,Laser,Drum",
+        "1 Rifle G XL9mm2 XL9mm3 XL9mm1 XL9mm 8 8 8 20 3 1 Scope,Grip,Laser,Drum",
         "2 Bat M Eagle2 - XL9mm1 Eagle 30 0 0 0 0 0 -",
         "3 Grenade B Revolver2 Revolver3 Revolver1 Revolver 0 0 0 3 1 0 -",
         "4 Shotgun G UZI2 UZI3 UZI1 UZI 3 5 2 6 3 5 -",
@@ -267,6 +266,9 @@ public static partial class DayScene
         }
         else if (weapon.Other)
         {
+            // Bombs are counted on the weapon itself (the levels only set guns' rounds).
+            weapon.BulletCount = int.Parse(row[10]);
+            weapon.MagCount = int.Parse(row[11]);
             weapon.Bomb = bombPrefab;
             weapon.BombSpawnPos = At(Make.Obj(name + "Spawn", weaponObject.transform), 0f, 0.2f, 1f).transform;
             weapon.Pool = bombPool;
@@ -319,32 +321,35 @@ public static partial class DayScene
         {
             fireClip = Clip(fire, kind == 'B' ? 0.4f : 0.15f, false);
         }
-        clips[fire] = fireClip;
+        AddClip(fireClip, animation, clips);
 
+        // Weapons may share their reload and idle clips (WeaponAnimations reuses some).
         if (reload != "-" && !clips.ContainsKey(reload))
         {
             if (kind == 'R')
             {
-                clips[reload] = Clip(reload, 1.5f, false, 0.1f, "GarsasA", 0.3f, "ParentToHand", 0.3f, "SetRocketToHand",
-                    1.1f, "GarsasB", 1.2f, "SetRocketToRealPos", 1.3f, "ParentToWeapon");
+                AddClip(Clip(reload, 1.5f, false, 0.1f, "GarsasA", 0.3f, "ParentToHand", 0.3f, "SetRocketToHand",
+                    1.1f, "GarsasB", 1.2f, "SetRocketToRealPos", 1.3f, "ParentToWeapon"), animation, clips);
             }
             else if (kind == 'G')
             {
-                clips[reload] = Clip(reload, 1.5f, false, 0.1f, "GarsasA", 0.3f, "ParentToHand", 1.1f, "GarsasB", 1.3f, "ParentToWeapon");
+                AddClip(Clip(reload, 1.5f, false, 0.1f, "GarsasA", 0.3f, "ParentToHand", 1.1f, "GarsasB", 1.3f, "ParentToWeapon"), animation, clips);
             }
             else
             {
-                clips[reload] = Clip(reload, 1.5f, false);
+                AddClip(Clip(reload, 1.5f, false), animation, clips);
             }
         }
         if (!clips.ContainsKey(idle))
         {
-            clips[idle] = Clip(idle, 1f, true);
+            AddClip(Clip(idle, 1f, true), animation, clips);
         }
-        foreach (KeyValuePair<string, AnimationClip> clip in clips)
-        {
-            animation.AddClip(clip.Value, clip.Key);
-        }
+    }
+
+    static void AddClip(AnimationClip clip, Animation animation, Dictionary<string, AnimationClip> clips)
+    {
+        clips[clip.name] = clip;
+        animation.AddClip(clip, clip.name);
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using Thinksquirrel.Utilities;
 using Make = Build;
 
@@ -28,7 +27,7 @@ public static partial class DayScene
     {
         "0 S C     1 0 0 0 0 0 0 0",
         "1 S CP    1 4 0 0 0 0 0 0",
-        "2 R CB    1 0 1 0 0 0 0 0",
+        "2 R CP    1 0 1 0 0 0 0 0",
         "3 H WK    0 0 1 1 1 0 0 0",
         "4 S CPBWK 1 0 0 0 0 1 1 1",
     };
@@ -43,8 +42,8 @@ public static partial class DayScene
         "2 8 1 0 1 F",
         "3 2 1 1 0 F",
         "3 6 2 0 0 G",
-        "4 2 2 1 0 EF",
-        "4 8 1 0 1 G",
+        "4 2 4 1 0 EF",
+        "4 8 4 0 1 G",
     };
 
     // Made during one Build and read by its parts.
@@ -55,8 +54,6 @@ public static partial class DayScene
     static PlantManager plantManager;
     static AudioMana audioMana;
     static InGameBackgroundSound ambient;
-    static LowSettingChange lowSettings;
-    static Light sun;
     static Money money;
     static SetGraphicsInBegining graphics;
 
@@ -83,7 +80,7 @@ public static partial class DayScene
     /// </summary>
     static void Settings()
     {
-        lowSettings = Make.Add<LowSettingChange>("Scripts", null, "Scripts");
+        LowSettingChange lowSettings = Make.Add<LowSettingChange>("Scripts", null, "Scripts");
         GameObject settings = Make.Obj("Settings");
         settings.AddComponent<NormalTimeScale>();
         settings.AddComponent<SetSettings>();
@@ -95,7 +92,7 @@ public static partial class DayScene
         camera.transform.rotation = Quaternion.Euler(45f, 0f, 0f);
         camera.AddComponent<CameraShake>();
 
-        sun = Make.Add<Light>("Sun", null, "Sun");
+        Light sun = Make.Add<Light>("Sun", null, "Sun");
         graphics.lighting = sun;
         graphics.lowsettingchange = lowSettings;
         // FpsObj is made with the HUD.

@@ -80,6 +80,7 @@ public static partial class DayScene
         joysticks.AddComponent<CanvasGroup>();
         GameObject jump = Make.Obj("JumpButton", uiRoot);
         jump.AddComponent<CanvasGroup>();
+        // The fire button is held: pressed it sends Shoot(0) to Weapons, released Shoot(1).
         GameObject shoot = Make.Obj("ShootButton", uiRoot);
         GameObject change = Make.Button("WeaponChangeButton", uiRoot, weaponMain.gameObject, "WeaponChangeButton").gameObject;
         playerHealth.Joysticks = joysticks;
