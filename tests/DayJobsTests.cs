@@ -130,7 +130,7 @@ public class DayJobsTests : HostFixture
     [Fact]
     public void Job12_Fight_SlottedWeaponsShootReloadFollowTheirGripAndKill()
     {
-        StartDay(1, 5, 19);
+        StartDay(1, 1, 19);
         WeaponMainScript hands = Find<WeaponMainScript>("Weapons");
         IKEffector left = Find<FullBodyBipedIK>("Player").solver.leftHandEffector;
         Play("wait 2");
@@ -141,7 +141,7 @@ public class DayJobsTests : HostFixture
         ManoWeaponScript pistol = hands.currentWeaponInHands;
         Assert.Equal("Pistol", pistol.weaponName);
         Assert.Equal("WeaponAmmo (active): 10 / 3", Play("show WeaponAmmo").Trim());
-        Assert.Equal(Any<Transform>("P90Left").position, left.position);
+        Assert.Equal(Any<Transform>("XL9mmLeft").position, left.position);
 
         Play("key LeftShift down", "wait 0.3");
         Assert.Equal("WeaponAmmo (active): 8 / 3", Play("show WeaponAmmo").Trim());
@@ -152,8 +152,9 @@ public class DayJobsTests : HostFixture
         Play("wait 2");
         Assert.True(Find<GameManager>("GameManager").killedEnemies >= 1);
 
-        // The rocket launcher: its rocket flies and hurts, and the blast shakes the camera.
-        Play("key LeftShift up", "wait 7", "key LeftAlt down", "key LeftAlt up");
+        // The rocket launcher, once the last grunt stands at the player (in the rocket's line):
+        // its rocket flies and hurts, and the blast shakes the camera.
+        Play("key LeftShift up", "wait 8", "key LeftAlt down", "key LeftAlt up");
         Assert.Equal("BigDaddy", hands.currentWeaponInHands.weaponName);
         Assert.Equal(Any<Transform>("BigDaddyLeft").position, left.position);
         CameraShake shake = Find<CameraShake>("MainCamera");
@@ -179,7 +180,7 @@ public class DayJobsTests : HostFixture
         SaveLoadManager.SaveBool(true, "doubleAmmoOneTimer");
         SaveLoadManager.SaveBool(true, "magnetOneTimer");
         UnityEngine.Random.InitState(Seed);
-        StartDay(1, 5);
+        StartDay(1, 1);
         Play("wait 1", "key LeftAlt down", "key LeftAlt up", "wait 14", "key LeftShift down");
 
         PlayerHealth player = Player();
@@ -203,7 +204,7 @@ public class DayJobsTests : HostFixture
     [Fact]
     public void Job14_WinADay_StarsVictoryNextDayMoneyDoubledKillsAndBulletsSaved()
     {
-        StartDay(1, 5);
+        StartDay(1, 1);
         Play("wait 1", "key LeftAlt down", "key LeftAlt up", "wait 14", "key LeftShift down", "wait 15", "key LeftShift up");
 
         Assert.Equal("Victory (active)\nStar1 (active)\nStar2 (active)\nStar3 (inactive)\nPlantsLeft (active): 6\n",
@@ -271,7 +272,7 @@ public class DayJobsTests : HostFixture
     [Fact]
     public void Job16_DayTasks_EachBrokenTaskIsGreyedWithItsBannerAndThreeEndTheDay()
     {
-        StartDay(3, 5, 2);
+        StartDay(3, 1, 26);
         PauseMenuTasks pause = Any<PauseMenuTasks>("PauseMenu");
         Play("wait 1", "key LeftAlt down", "key LeftAlt up", "key LeftShift down", "key LeftShift up");
         Assert.Equal("FailedTask (active): Only Melee Failed\n", Play("show FailedTask"));
@@ -379,7 +380,7 @@ public class DayJobsTests : HostFixture
     public void BombsAndExplodersHurtLessFartherAway()
     {
         SaveLoadManager.SaveInt(5, "Tough GuyUpgrade");
-        StartDay(0, 3);
+        StartDay(0, 20);
         Play("tap Tutorial Backstory", "key LeftAlt down", "key LeftAlt up", "wait 16", "key LeftShift down", "key LeftShift up");
         GameObject bomb = System.Array.Find(Any<Transform>("BombPool").GetComponentsInChildren<ExplosionMano>(), b => b.gameObject.activeSelf).gameObject;
         GameObject[] enemies = Enemies();
@@ -432,7 +433,7 @@ public class DayJobsTests : HostFixture
     [Fact]
     public void StarsCountTheTasksMetAndABrokenTaskFailsOnce()
     {
-        StartDay(2, 1);
+        StartDay(2, 5);
         Play("wait 1", "key LeftAlt down", "key LeftAlt up", "wait 14", "key LeftShift down");
         for (int i = 0; i < 100 && Player().currentHealth == 100f; i++)
         {
@@ -523,7 +524,7 @@ public class DayJobsTests : HostFixture
     [Fact]
     public void FistsChainsawAndMeleeHitWhatIsInReach()
     {
-        StartDay(0, 48, 2);
+        StartDay(0, 48, 26);
         // Round the slots back to the fists, which take their damage when taken up again.
         Play("tap Tutorial Backstory", "key LeftAlt down", "key LeftAlt up", "key LeftAlt down", "key LeftAlt up", "key LeftAlt down", "key LeftAlt up", "wait 17");
         Assert.Equal("Fists", Find<WeaponMainScript>("Weapons").currentWeaponInHands.weaponName);

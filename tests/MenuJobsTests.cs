@@ -65,7 +65,7 @@ public class MenuJobsTests : HostFixture
     [Fact]
     public void Job1_BrowsingShowsNameLevelBarsAndBadges()
     {
-        Play("load 0", "load 1");
+        Play("load 0", "load 1", "tap MENIUWEAPON WeaponAppear 1");
         Assert.Equal("Pistol", TextOf("WeaponName"));
         Assert.Equal("Level 1", TextOf("WeaponLevel"));
         Assert.True(Shown("GunBars"));
@@ -75,12 +75,12 @@ public class MenuJobsTests : HostFixture
         AssertBar("FireRateBar", 5);
         Assert.False(Shown("x2damage"));
 
-        Play("tap MENIUWEAPON WeaponAppear 4");
+        Play("tap MENIUWEAPON WeaponAppear 12");
         Assert.Equal("Shotgun", TextOf("WeaponName"));
         AssertBar("DamageBar", 4);
         Assert.True(Shown("x5damage"));
 
-        Play("tap MENIUWEAPON WeaponAppear 2");
+        Play("tap MENIUWEAPON WeaponAppear 26");
         Assert.Equal("Bat", TextOf("WeaponName"));
         Assert.False(Shown("GunBars"));
         Assert.True(Shown("MeleeBars"));
@@ -89,7 +89,7 @@ public class MenuJobsTests : HostFixture
         Assert.True(Shown("x5meleeDamage"));
         Assert.False(Shown("x5damage"));
 
-        Play("tap MENIUWEAPON WeaponAppear 3");
+        Play("tap MENIUWEAPON WeaponAppear 20");
         Assert.Equal("Grenade", TextOf("WeaponName"));
         Assert.True(Shown("ExplosiveBars"));
         AssertBar("ExplosiveDamageBar", 6);
@@ -102,7 +102,7 @@ public class MenuJobsTests : HostFixture
     [Fact]
     public void Job2_BuyingAndUpgradingTakesThePriceAndIsSaved()
     {
-        Play("load 0", "load 1", "tap MENIUWEAPON WeaponAppear 1");
+        Play("load 0", "load 1");
         Assert.Equal("Buy", TextOf("BuyButtonText"));
         Assert.Equal("60", TextOf("PriceTeeth"));
         Assert.True(Shown("WeaponLock"));
@@ -128,7 +128,7 @@ public class MenuJobsTests : HostFixture
         Assert.Equal("Level 2", TextOf("WeaponLevel"));
 
         Restart();
-        Play("load 0", "load 1", "tap MENIUWEAPON WeaponAppear 1");
+        Play("load 0", "load 1");
         Assert.Equal("Level 2", TextOf("WeaponLevel"));
         Assert.Equal("Upgrade", TextOf("BuyButtonText"));
         Assert.Equal(0, Purse().Teeths);
@@ -137,7 +137,7 @@ public class MenuJobsTests : HostFixture
     [Fact]
     public void Job3_AttachmentsShowAddTheirStatsAndAreSaved()
     {
-        Play("load 0", "load 1");
+        Play("load 0", "load 1", "tap MENIUWEAPON WeaponAppear 1");
         Assert.True(Shown("ToggleA"));
         Assert.False(Shown("ToggleB"));
         Assert.False(Shown("ToggleC"));
@@ -158,7 +158,7 @@ public class MenuJobsTests : HostFixture
         Assert.Equal(10, master.ClipSize);
 
         Restart();
-        Play("load 0", "load 1", "tap MENIUWEAPON WeaponAppear 1", "tap MENIUWEAPON WeaponAppear 5");
+        Play("load 0", "load 1", "wait 0.1", "tap MENIUWEAPON WeaponAppear 1");
         Assert.True(Get<Toggle>("ToggleA").isOn);
         Assert.False(Get<Toggle>("ToggleD").isOn);
         Assert.True(Shown("PistolRedDot"));
@@ -174,17 +174,17 @@ public class MenuJobsTests : HostFixture
     [Fact]
     public void Job4_LoadoutSlotsFillRefuseEmptyAndReachTheDay()
     {
-        Play("load 0", "load 1", "tap MENIUWEAPON WeaponAppear 1", "tap Slot2 AddWeapontoSlot");
+        Play("load 0", "load 1", "tap Slot2 AddWeapontoSlot");
         Assert.Equal(0, Get<WeaponSlotMain>("Slot2").current);
         Assert.Equal("UI 13", LastUISound().name);
 
         Play("tap BuyAndUpgrade PopUp", "tap BuyAndUpgrade PopUpYes", "tap Slot2 AddWeapontoSlot");
-        Assert.Equal(1, Get<WeaponSlotMain>("Slot2").current);
+        Assert.Equal(5, Get<WeaponSlotMain>("Slot2").current);
         Assert.Equal("Rifle", TextOf("Slot2Name"));
         Assert.True(Shown("Slot2Rifle"));
 
-        Play("tap MENIUWEAPON WeaponAppear 5", "tap Slot2 AddWeapontoSlot");
-        Assert.Equal(1, Get<WeaponSlotMain>("Slot2").current);
+        Play("tap MENIUWEAPON WeaponAppear 1", "tap Slot2 AddWeapontoSlot");
+        Assert.Equal(5, Get<WeaponSlotMain>("Slot2").current);
         Assert.Equal("UI 13", LastUISound().name);
 
         Play("tap Slot1 AddWeapontoSlot");
@@ -201,11 +201,11 @@ public class MenuJobsTests : HostFixture
 
         Play("tap Next LoadSceneSelected");
         Assert.Equal(0, WeaponBox.WeaponBoxe.Slot1);
-        Assert.Equal(1, WeaponBox.WeaponBoxe.Slot2);
+        Assert.Equal(5, WeaponBox.WeaponBoxe.Slot2);
 
         Restart();
         Play("load 0", "load 1", "wait 0.1");
-        Assert.Equal(1, Get<WeaponSlotMain>("Slot2").current);
+        Assert.Equal(5, Get<WeaponSlotMain>("Slot2").current);
         Assert.Equal("Rifle", TextOf("Slot2Name"));
         Assert.False(Get<WeaponSlotMain>("Slot3").locked);
         Assert.True(Get<WeaponSlotMain>("Slot4").locked);
@@ -378,7 +378,7 @@ public class MenuJobsTests : HostFixture
     {
         SaveLoadManager.SaveInt(1000, "Teeths");
         SaveLoadManager.SaveInt(20, "Fangs");
-        Play("load 0", "load 1");
+        Play("load 0", "load 1", "tap MENIUWEAPON WeaponAppear 1");
         int[] upgradePrices = { 20, 30, 40, 50 };
         for (int level = 1; level < 5; level++)
         {
@@ -393,7 +393,7 @@ public class MenuJobsTests : HostFixture
         Assert.DoesNotContain(Get<WeaponINFO>("Pistol"), Get<MasterInWeapons>("MasterInWeapons").UnlockedWeaponNotMaxLvl);
 
         // A weapon priced in fangs shows the fang price only; buying it keeps it at level 1.
-        Play("tap MENIUWEAPON WeaponAppear 2");
+        Play("tap MENIUWEAPON WeaponAppear 26");
         Assert.True(Shown("PriceFangs"));
         Assert.False(Shown("PriceTeeth"));
         Assert.Equal("5", TextOf("PriceFangs"));
@@ -442,7 +442,7 @@ public class MenuJobsTests : HostFixture
     [Fact]
     public void SlotOrder_RefusesAWeaponInAnotherSlotUntilThatSlotIsEmptied()
     {
-        Play("load 0", "load 1", "wait 0.1", "tap Slot2 AddWeapontoSlot");
+        Play("load 0", "load 1", "wait 0.1", "tap MENIUWEAPON WeaponAppear 1", "tap Slot2 AddWeapontoSlot");
         SlotOrderManager order = Get<SlotOrderManager>("SlotOrderManager");
         Assert.Equal(0, Get<WeaponSlotMain>("Slot2").current);
         Assert.False(order.OK);
@@ -453,12 +453,12 @@ public class MenuJobsTests : HostFixture
         Assert.Equal("UI 4", LastUISound().name);
 
         Play("tap Slot2 AddWeapontoSlot");
-        Assert.Equal(5, Get<WeaponSlotMain>("Slot2").current);
+        Assert.Equal(1, Get<WeaponSlotMain>("Slot2").current);
         Assert.True(order.OK);
 
         Play("tap Slot1 AddWeapontoSlot");
         Assert.Equal(0, Get<WeaponSlotMain>("Slot1").current);
-        Assert.Equal(5, order.lastSlot2);
+        Assert.Equal(1, order.lastSlot2);
         Assert.Equal("UI 13", LastUISound().name);
     }
 
@@ -473,13 +473,13 @@ public class MenuJobsTests : HostFixture
         SaveLoadManager.SaveInt(-7, "Melee MasterUpgrade");
         SaveLoadManager.SaveFloat(0.25f, "AudioVolume");
         SaveLoadManager.SaveBool(false, "SlotLock3");
-        SaveLoadManager.SaveBool(true, "ACheck5");
+        SaveLoadManager.SaveBool(true, "ACheck1");
         Restart();
         Assert.Equal(-7, SaveLoadManager.LoadInt("Melee MasterUpgrade"));
         Assert.Equal(0.25f, SaveLoadManager.LoadFloat("AudioVolume"));
         Assert.True(SaveLoadManager.Exists("SlotLock3"));
         Assert.False(SaveLoadManager.LoadBool("SlotLock3"));
-        Assert.True(SaveLoadManager.LoadBool("ACheck5"));
+        Assert.True(SaveLoadManager.LoadBool("ACheck1"));
 
         // With no purse saved, a new one starts at 10 fangs and 100 teeth.
         Play("load 0", "load 1");

@@ -12,20 +12,22 @@ using Make = Build;
 /// </summary>
 public static partial class DayScene
 {
-    // The weapons the chooser can put in the hands. Ids 1 to 5 are the weapon select's (same
-    // names); the rocket launcher and the chainsaw are only reached by their ids. Each row: id,
-    // name, kind (F fists, G gun, R rocket launcher, B bombs, M melee, S chainsaw), the clips
-    // WeaponAnimations plays for that id (fire, reload, idle; - for none), the ArmPosition grip,
-    // then level 1's damage (bullet: x5, melee: x2), accuracy, fire rate, rounds, magazines,
-    // bullets a shot, and the attachments (A to D) the weapon select sells.
+    // The weapons the chooser can put in the hands. Ids 1, 5, 12, 20 and 26 are the weapon
+    // select's (same names); the rocket launcher and the chainsaw are only reached by their ids.
+    // Each id sits in its kind's range as WeaponMainScript (ammo types), WeaponAnimations and
+    // ArmPosition read it. Each row: id, name, kind (F fists, G gun, R rocket launcher, B bombs,
+    // M melee, S chainsaw), the clips WeaponAnimations plays for that id (fire, reload, idle; -
+    // for none), the ArmPosition grip, then level 1's damage (bullet: x5, melee: x2), accuracy,
+    // fire rate, rounds, magazines, bullets a shot, and the attachments (A to D) the weapon
+    // select sells.
     static readonly string[] Arsenal =
     {
         "0 Fists F FistsHit - FistsIdle fists 10 0 0 0 0 0 -",
-        "1 Rifle G XL9mm2 XL9mm3 XL9mm1 XL9mm 8 8 8 20 3 1 Scope,Grip,Laser,Drum",
-        "2 Bat M Eagle2 - XL9mm1 Eagle 30 0 0 0 0 0 -",
-        "3 Grenade B Revolver2 Revolver3 Revolver1 Revolver 0 0 0 3 1 0 -",
-        "4 Shotgun G UZI2 UZI3 UZI1 UZI 3 5 2 6 3 5 -",
-        "5 Pistol G P902 P903 P901 P90 6 9 5 10 3 1 RedDot,Grip,Laser,LongMag",
+        "1 Pistol G XL9mm2 XL9mm3 XL9mm1 XL9mm 6 9 5 10 3 1 RedDot,Grip,Laser,LongMag",
+        "5 Rifle G P902 P903 P901 P90 8 8 8 20 3 1 Scope,Grip,Laser,Drum",
+        "12 Shotgun G ShortBarrel2 ShortBarrel3 ShortBarrel1 ShortBarrel 3 5 2 6 3 5 -",
+        "20 Grenade B BombPlant - BombHold Bomb 0 0 0 3 1 0 -",
+        "26 Bat M Hit2 - Hit1 Hit 30 0 0 0 0 0 -",
         "19 BigDaddy R BigDaddy2 BigDaddy3 BigDaddy1 BigDaddy 25 10 1 1 3 1 -",
         "48 Chainsaw S Chainsaw2 - Chainsaw1 Chainsaw 15 0 0 0 0 0 -",
     };

@@ -126,9 +126,10 @@ public static partial class DayScene
 
         GameObject victory = Make.Obj("Victory", uiRoot, null, false);
         EndUICounter counter = victory.AddComponent<EndUICounter>();
-        counter.star1 = Make.Obj("Star1", victory.transform, null, false);
-        counter.star2 = Make.Obj("Star2", victory.transform, null, false);
-        counter.star3 = Make.Obj("Star3", victory.transform, null, false);
+        UISFX sounds = MenuParts.Sounds();
+        counter.star1 = Star("Star1", victory.transform, sounds, 0.3f);
+        counter.star2 = Star("Star2", victory.transform, sounds, 0.6f);
+        counter.star3 = Star("Star3", victory.transform, sounds, 0.9f);
         plantManager.plantsLeftText = Make.Text("PlantsLeft", victory.transform);
         Make.Button("DoubleMoney", victory.transform, gameManager.gameObject, "MoneyDoublerAddMoney");
         MenuParts.Loader("VictoryToShop", 1, victory.transform);
@@ -151,6 +152,19 @@ public static partial class DayScene
         no.onClick.AddListener(() => gameManager.GameOver());
         gameManager.revival = revival;
         playerHealth.Revive = revival;
+    }
+
+    /// <summary>
+    /// A victory star, hidden until EndUICounter shows it; then its Animation plays its default
+    /// clip, whose event calls StarPopSound.PopSound as the star lands (one star after another).
+    /// </summary>
+    static GameObject Star(string name, Transform panel, UISFX sounds, float landsAt)
+    {
+        GameObject star = Make.Obj(name, panel, null, false);
+        star.AddComponent<StarPopSound>().sound = sounds;
+        AnimationClip pop = Clip(name + " Pop", landsAt + 0.2f, false, landsAt, "PopSound");
+        Animated(star, pop).clip = pop;
+        return star;
     }
 
     /// <summary>

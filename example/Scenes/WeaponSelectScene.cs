@@ -36,29 +36,36 @@ public static class WeaponSelectScene
     }
 
     // The weapons on sale. The id is the weapon's number everywhere: scroll entry, slots, saves
-    // and the day's ManoWeaponScript.weaponId. Weapon 5 is the one shown when the scene opens
-    // (MENIUWEAPON starts on it). Mods are the attachments A to D, and the owned ones come with
-    // the weapon. One row a level: its price in teeth and fangs (level 1: buying it; level n: the
-    // upgrade to n), then damage, accuracy (explosives: radius), clip size (explosives: amount)
-    // and fire rate (melee: attack speed).
+    // and the day's ManoWeaponScript.weaponId, so it falls in its kind's range as the day's code
+    // reads it (1-4 pistols, 5-11 rifles, 12-15 shotguns, 20-23 bombs, 24-48 melee, with 26 a
+    // hit weapon). Weapon 5 is the one shown when the scene opens (MENIUWEAPON starts on it).
+    // Mods are the attachments A to D, and the owned ones come with the weapon. One row a level:
+    // its price in teeth and fangs (level 1: buying it; level n: the upgrade to n), then damage,
+    // accuracy (explosives: radius), clip size (explosives: amount) and fire rate (melee: attack
+    // speed).
     static readonly Weapon[] Weapons =
     {
-        new Weapon(1, "Rifle", Kind.Gun, true, "Scope,Grip,Laser,Drum", "", new int[,] {
-            { 60, 0, 9, 5, 10, 6 }, { 40, 0, 14, 5, 12, 6 }, { 60, 0, 20, 6, 14, 7 }, { 80, 0, 30, 6, 16, 7 }, { 100, 0, 60, 7, 20, 8 } }),
-        new Weapon(2, "Bat", Kind.Melee, true, null, "", new int[,] {
-            { 0, 5, 30, 0, 0, 4 }, { 0, 2, 40, 0, 0, 4 }, { 0, 3, 50, 0, 0, 5 }, { 0, 4, 70, 0, 0, 5 }, { 0, 5, 100, 0, 0, 6 } }),
-        new Weapon(3, "Grenade", Kind.Explosive, true, null, "", new int[,] {
-            { 80, 0, 60, 3, 2, 0 }, { 50, 0, 70, 3, 2, 0 }, { 70, 0, 80, 4, 3, 0 }, { 90, 0, 90, 4, 3, 0 }, { 120, 0, 100, 5, 4, 0 } }),
-        new Weapon(4, "Shotgun", Kind.Gun, true, null, "", new int[,] {
-            { 150, 0, 24, 3, 6, 2 }, { 60, 0, 28, 3, 6, 2 }, { 80, 0, 32, 4, 8, 3 }, { 100, 0, 40, 4, 8, 3 }, { 120, 0, 50, 5, 10, 3 } }),
-        new Weapon(5, "Pistol", Kind.Gun, false, "RedDot,Grip,Laser,LongMag", "AD", new int[,] {
+        new Weapon(1, "Pistol", Kind.Gun, false, "RedDot,Grip,Laser,LongMag", "AD", new int[,] {
             { 0, 0, 8, 4, 10, 5 }, { 20, 0, 10, 4, 10, 5 }, { 30, 0, 12, 5, 12, 5 }, { 40, 0, 14, 5, 12, 6 }, { 50, 0, 16, 6, 14, 6 } }),
+        new Weapon(5, "Rifle", Kind.Gun, true, "Scope,Grip,Laser,Drum", "", new int[,] {
+            { 60, 0, 9, 5, 10, 6 }, { 40, 0, 14, 5, 12, 6 }, { 60, 0, 20, 6, 14, 7 }, { 80, 0, 30, 6, 16, 7 }, { 100, 0, 60, 7, 20, 8 } }),
+        new Weapon(12, "Shotgun", Kind.Gun, true, null, "", new int[,] {
+            { 150, 0, 24, 3, 6, 2 }, { 60, 0, 28, 3, 6, 2 }, { 80, 0, 32, 4, 8, 3 }, { 100, 0, 40, 4, 8, 3 }, { 120, 0, 50, 5, 10, 3 } }),
+        new Weapon(20, "Grenade", Kind.Explosive, true, null, "", new int[,] {
+            { 80, 0, 60, 3, 2, 0 }, { 50, 0, 70, 3, 2, 0 }, { 70, 0, 80, 4, 3, 0 }, { 90, 0, 90, 4, 3, 0 }, { 120, 0, 100, 5, 4, 0 } }),
+        new Weapon(26, "Bat", Kind.Melee, true, null, "", new int[,] {
+            { 0, 5, 30, 0, 0, 4 }, { 0, 2, 40, 0, 0, 4 }, { 0, 3, 50, 0, 0, 5 }, { 0, 4, 70, 0, 0, 5 }, { 0, 5, 100, 0, 0, 6 } }),
     };
 
     const int ShownWeapon = 5;
+    const int StartWeapon = 1;
+
+    // The menu reads its weapon arrays at id - 1 (MENIUWEAPON.Weapons, the slots' models,
+    // MasterInWeapons.WINFO), so they run to the highest id.
+    const int IdCount = 26;
 
     // Loadout slots 1 to 8: locked or not, and a locked slot's price in teeth and fangs. Slot 1
-    // starts with the pistol.
+    // starts with the pistol (StartWeapon).
     static readonly int[,] Slots = { { 0, 0, 0 }, { 0, 0, 0 }, { 1, 30, 0 }, { 1, 60, 0 }, { 1, 0, 2 }, { 1, 100, 3 }, { 1, 200, 5 }, { 1, 300, 8 } };
 
     // The upgrades UpgradesManager reads (the name is the save key's start) and their top levels.
@@ -104,7 +111,7 @@ public static class WeaponSelectScene
         menu.guns = Make.Obj("GunsList", weaponsPanel);
         menu.melee = Make.Obj("MeleeList", weaponsPanel);
         menu.other = Make.Obj("OtherList", weaponsPanel);
-        WeaponInScrool[] entries = new WeaponInScrool[Weapons.Length];
+        WeaponInScrool[] entries = new WeaponInScrool[IdCount];
         foreach (Weapon weapon in Weapons)
         {
             GameObject list = weapon.kind == Kind.Gun ? menu.guns : weapon.kind == Kind.Melee ? menu.melee : menu.other;
@@ -115,14 +122,15 @@ public static class WeaponSelectScene
         disabler.otherScroll = menu.other;
 
         Transform models = Make.Obj("WeaponModels").transform;
-        master.WINFO = new WeaponINFO[Weapons.Length];
-        shown.Weapons = new GameObject[Weapons.Length];
+        master.WINFO = new WeaponINFO[IdCount];
+        shown.Weapons = new GameObject[IdCount];
         foreach (Weapon weapon in Weapons)
         {
             WeaponINFO info = WeaponModel(weapon, models, entries[weapon.id - 1], master, mods, buy);
             master.WINFO[weapon.id - 1] = info;
             shown.Weapons[weapon.id - 1] = info.gameObject;
         }
+        NotOnSale(master, models);
 
         SlotRow(weaponsPanel, master, money, sounds);
 
@@ -328,6 +336,24 @@ public static class WeaponSelectScene
     }
 
     /// <summary>
+    /// The ids this shop does not sell: MasterInWeapons walks all of WINFO, so their entries point
+    /// at one inert weapon (off, no attachments, unlocked at level 5) that none of its lists take.
+    /// </summary>
+    static void NotOnSale(MasterInWeapons master, Transform parent)
+    {
+        WeaponINFO none = Make.Add<WeaponINFO>("NotOnSale", parent, null, false);
+        none.weaponinscrool = none.gameObject.AddComponent<WeaponInScrool>();
+        none.weaponinscrool.wlevel = 5;
+        for (int i = 0; i < IdCount; i++)
+        {
+            if (master.WINFO[i] == null)
+            {
+                master.WINFO[i] = none;
+            }
+        }
+    }
+
+    /// <summary>
     /// The eight loadout slots (Slot1 to Slot8, a tap puts the shown weapon in), SlotOrderManager
     /// and SlotPurchaseManager with its popups (SlotPopUp, SlotPopUpDouble).
     /// </summary>
@@ -368,15 +394,15 @@ public static class WeaponSelectScene
             slot.Lockobj = Make.Obj(name + "Lock", slot.transform, null, slot.locked);
             slot.name = Make.Text(name + "Name", slot.transform, name);
             slot.level = Make.Text(name + "Level", slot.transform);
-            slot.Weapons = new GameObject[Weapons.Length];
+            slot.Weapons = new GameObject[IdCount];
             foreach (Weapon weapon in Weapons)
             {
                 slot.Weapons[weapon.id - 1] = Make.Obj(name + weapon.name, slot.transform, null, false);
             }
             if (i == 0)
             {
-                slot.current = ShownWeapon;
-                slot.placedweapon = master.WINFO[ShownWeapon - 1];
+                slot.current = StartWeapon;
+                slot.placedweapon = master.WINFO[StartWeapon - 1];
             }
             MenuParts.OnClick(slot.gameObject, slot.gameObject, "AddWeapontoSlot");
         }

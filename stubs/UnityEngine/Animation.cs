@@ -70,6 +70,7 @@ namespace UnityEngine
         /// </summary>
         public AnimationClip clip;
         public WrapMode wrapMode = WrapMode.Once;
+        public bool playAutomatically = true;
 
         readonly List<AnimationState> states = new List<AnimationState>();
 
@@ -112,6 +113,13 @@ namespace UnityEngine
         {
             AnimationState state = this[name];
             return state != null && state.enabled;
+        }
+
+        // The default clip plays when the object is switched on, if playAutomatically.
+        void OnEnable()
+        {
+            if (playAutomatically)
+                Play();
         }
 
         public bool Play()

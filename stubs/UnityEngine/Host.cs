@@ -76,6 +76,8 @@ namespace UnityEngine
                 if (!go.hostDestroyed && !go.hostPrefab && go.transform.parent == null && !go.hostDontDestroy)
                     DestroyNow(go);
             Compact();
+            // The Timing runner belongs to the scene, so its coroutines end with it.
+            MovementEffects.Timing.HostClear();
 
             activeScene = new Scene(buildIndex, entry.name);
             Time.levelLoadTime = Time.timeD;

@@ -1,6 +1,6 @@
 // Stand-in for the More Effective Coroutines plug-in (MovementEffects.Timing): coroutines that yield
 // the game time at which to go on (WaitForSeconds gives now + seconds; 0 or a time gone by means the
-// next frame). They run on the host's frame loop in game time and belong to no GameObject.
+// next frame). They run on the host's frame loop in game time and belong to no GameObject; loading a scene ends them.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -56,7 +56,7 @@ namespace MovementEffects
             float now = Time.time;
             foreach (Routine r in routines.ToArray())
             {
-                if (r.done || Time.frameCount < r.resumeFrame || now < r.resumeTime) continue;
+                if (r.done || Time.frameCount < r.resumeFrame || now < r.resumeTime - 1e-4f) continue; // float rounding must not cost a frame
                 Advance(r);
             }
             routines.RemoveAll(r => r.done);
