@@ -510,7 +510,7 @@ public class MenuJobsTests : HostFixture
     }
 
     [Fact]
-    public void OneTimer_TooFewFangsNoAdAndTheClockRunningOut()
+    public void OneTimer_TooFewFangsNoAdAWatchedAdAndTheClockRunningOut()
     {
         SaveLoadManager.SaveInt(2, "Fangs");
         Play("load 0", "load 1", "tap Next LoadSceneSelected");
@@ -528,6 +528,14 @@ public class MenuJobsTests : HostFixture
         Play("wait 3");
         Assert.Equal(3, SceneManagerIndex());
         Assert.False(SaveLoadManager.LoadBool("doubleAmmoOneTimer"));
+
+        // An ad watched to its end (only this test's call makes the stand-in say so) buys it.
+        Play("load 2");
+        UnityEngine.Random.InitState(1);
+        UnityEngine.Advertisements.Advertisement.TestResult = UnityEngine.Advertisements.ShowResult.Finished;
+        Play("tap OneTimerManager OneTimer", "tap OneTimerManager WatchAd");
+        Assert.True(Shown("OfferSuccess"));
+        Assert.Equal(2, Purse().Fangs);
 
         // No offer (seed 2): the day loads at once.
         Play("load 2");

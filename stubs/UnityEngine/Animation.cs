@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         Default = 0,
         Once = 1,
-        Clamp = 1,
         Loop = 2,
         PingPong = 4,
         ClampForever = 8
@@ -17,21 +16,16 @@ namespace UnityEngine
 
     public enum PlayMode
     {
-        StopSameLayer = 0,
-        StopAll = 4
+        StopSameLayer = 0
     }
 
     /// <summary>
-    /// A method name sent at a time of a clip, with an optional argument (a string, else a float,
-    /// else an int, whichever is set).
+    /// A method name sent at a time of a clip.
     /// </summary>
     public class AnimationEvent
     {
         public float time;
         public string functionName;
-        public string stringParameter;
-        public float floatParameter;
-        public int intParameter;
     }
 
     /// <summary>
@@ -82,17 +76,6 @@ namespace UnityEngine
                     if (state.name == name)
                         return state;
                 return null;
-            }
-        }
-
-        public bool isPlaying
-        {
-            get
-            {
-                foreach (AnimationState state in states)
-                    if (state.enabled)
-                        return true;
-                return false;
             }
         }
 
@@ -278,14 +261,7 @@ namespace UnityEngine
                 bool crossed = (at > from || (includeFrom && at == from)) && at <= to;
                 if (!crossed || string.IsNullOrEmpty(animationEvent.functionName))
                     continue;
-                if (!string.IsNullOrEmpty(animationEvent.stringParameter))
-                    gameObject.SendMessage(animationEvent.functionName, animationEvent.stringParameter, SendMessageOptions.DontRequireReceiver);
-                else if (animationEvent.floatParameter != 0f)
-                    gameObject.SendMessage(animationEvent.functionName, animationEvent.floatParameter, SendMessageOptions.DontRequireReceiver);
-                else if (animationEvent.intParameter != 0)
-                    gameObject.SendMessage(animationEvent.functionName, animationEvent.intParameter, SendMessageOptions.DontRequireReceiver);
-                else
-                    gameObject.SendMessage(animationEvent.functionName, SendMessageOptions.DontRequireReceiver);
+                gameObject.SendMessage(animationEvent.functionName, SendMessageOptions.DontRequireReceiver);
             }
         }
     }
@@ -302,12 +278,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value)
         {
             bools[name] = value;
-        }
-
-        public bool GetBool(string name)
-        {
-            bool value;
-            return bools.TryGetValue(name, out value) && value;
         }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public int samples { get; private set; }
-        public int channels { get; private set; }
         public int frequency { get; private set; }
 
         public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
@@ -21,7 +20,6 @@ namespace UnityEngine
             AudioClip clip = new AudioClip();
             clip.name = name;
             clip.samples = lengthSamples;
-            clip.channels = channels;
             clip.frequency = frequency;
             return clip;
         }
@@ -48,7 +46,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
 
         /// <summary>
@@ -86,14 +83,6 @@ namespace UnityEngine
             time = 0f;
             oneShots.Clear();
             oneShotsLeft.Clear();
-        }
-
-        /// <summary>
-        /// Holds the clip where it is (time kept); Play starts it again from the beginning.
-        /// </summary>
-        public void Pause()
-        {
-            playing = false;
         }
 
         public void PlayOneShot(AudioClip clip)

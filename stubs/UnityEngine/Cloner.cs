@@ -24,7 +24,7 @@ namespace UnityEngine
         static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
         static readonly Assembly engine = typeof(Object).Assembly;
 
-        internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion? rotation)
+        internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
         {
             if (ReferenceEquals(original, null) || original.hostDestroyed)
                 throw new ArgumentException("The Object you want to instantiate is null.");
@@ -44,25 +44,9 @@ namespace UnityEngine
 
             root.name = srcGo.name + "(Clone)";
             Transform rt = root.transform;
-            if (parent != null)
-            {
-                rt.localPosition = srcGo.transform.localPosition;
-                rt.localRotation = srcGo.transform.localRotation;
-                rt.localScale = srcGo.transform.localScale;
-                rt.hostParent = parent;
-                parent.hostChildren.Add(rt);
-                if (worldPositionStays && position == null)
-                {
-                    rt.position = srcGo.transform.position;
-                    rt.rotation = srcGo.transform.rotation;
-                }
-            }
-            else
-            {
-                rt.localPosition = srcGo.transform.position;
-                rt.localRotation = srcGo.transform.rotation;
-                rt.localScale = srcGo.transform.localScale;
-            }
+            rt.localPosition = srcGo.transform.position;
+            rt.localRotation = srcGo.transform.rotation;
+            rt.localScale = srcGo.transform.localScale;
             if (position != null) rt.position = position.Value;
             if (rotation != null) rt.rotation = rotation.Value;
 

@@ -1,5 +1,5 @@
 // Stand-in for Unity's GameObject: name, tag, layer, active state, a Transform and a list of
-// components; finding by name and tag, messages (SendMessage, BroadcastMessage, SendMessageUpwards).
+// components; finding by name and tag, messages (SendMessage, BroadcastMessage).
 using System;
 using System.Collections.Generic;
 
@@ -14,7 +14,6 @@ namespace UnityEngine
         internal bool hostAwakeState;    // Awake/OnEnable done for the current activation
         internal bool hostDontDestroy;
         internal bool hostDestroyQueued;
-        internal int hostOrder;
         Transform m_transform;
 
         public string tag = "Untagged";
@@ -29,11 +28,6 @@ namespace UnityEngine
             m_transform.hostGameObject = this;
             hostComponents.Add(m_transform);
             Host.Register(this);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
         }
 
         public Transform transform { get { return m_transform; } }
@@ -68,9 +62,8 @@ namespace UnityEngine
         {
             foreach (object a in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                RequireComponent r = (RequireComponent)a;
-                foreach (Type need in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-                    if (need != null && GetComponent(need) == null && !need.IsAbstract) AddComponent(need);
+                Type need = ((RequireComponent)a).m_Type0;
+                if (need != null && GetComponent(need) == null && !need.IsAbstract) AddComponent(need);
             }
             Component c = (Component)Activator.CreateInstance(type, true);
             c.hostGameObject = this;
@@ -88,34 +81,7 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in hostComponents)
-                if (!c.hostDestroyed && c.GetType().Name == type) return c;
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            foreach (Component c in hostComponents)
-                if (!c.hostDestroyed && c is T) list.Add((T)(object)c);
-            return list.ToArray();
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> list = new List<Component>();
-            foreach (Component c in hostComponents)
-                if (!c.hostDestroyed && type.IsInstanceOfType(c)) list.Add(c);
-            return list.ToArray();
-        }
-
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
         public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -136,13 +102,6 @@ namespace UnityEngine
         {
             List<T> list = new List<T>();
             CollectInChildren(typeof(T), includeInactive, list);
-            return list.ToArray();
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            List<Component> list = new List<Component>();
-            CollectInChildren(type, includeInactive, list);
             return list.ToArray();
         }
 
@@ -168,18 +127,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            List<T> list = new List<T>();
-            for (Transform t = m_transform; t != null; t = t.parent)
-            {
-                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-                foreach (Component c in t.gameObject.hostComponents)
-                    if (!c.hostDestroyed && c is T) list.Add((T)(object)c);
-            }
-            return list.ToArray();
-        }
-
         // ---- messages ----
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -193,9 +140,7 @@ namespace UnityEngine
                 Messages.NoReceiver(this, methodName);
         }
 
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
@@ -211,19 +156,6 @@ namespace UnityEngine
             foreach (Transform child in m_transform.hostChildren.ToArray())
                 answered |= child.gameObject.Broadcast(methodName, parameter);
             return answered;
-        }
-
-        public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            bool answered = false;
-            for (Transform t = m_transform; t != null; t = t.parent)
-                answered |= Messages.Send(t.gameObject, methodName, value, value != null);
-            if (!answered && options == SendMessageOptions.RequireReceiver)
-                Messages.NoReceiver(this, methodName);
         }
 
         // ---- finding ----

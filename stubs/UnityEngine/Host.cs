@@ -3,7 +3,6 @@
 // (Awake, OnEnable, Start, OnDisable, OnDestroy) and steps frames of fixed game time.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -19,9 +18,6 @@ namespace UnityEngine
         /// <summary>Exceptions caught in callbacks since the last Reset (the frame went on).</summary>
         public static int ExceptionCount;
 
-        /// <summary>Set when the game calls Application.Quit (Quit then runs at the end of that frame).</summary>
-        public static bool QuitRequested { get; private set; }
-
         struct SceneEntry { public string name; public Action build; }
 
         static readonly Dictionary<int, SceneEntry> scenes = new Dictionary<int, SceneEntry>();
@@ -30,14 +26,12 @@ namespace UnityEngine
         static readonly List<Object> destroyQueue = new List<Object>();
         static readonly List<KeyValuePair<Object, double>> timedDestroys = new List<KeyValuePair<Object, double>>();
         static bool listsDirty;
-        static int order;
         static bool building;
         static bool inFrame;
         static bool quitting;
         static int callDepth;
         static int pendingScene = -1;
-        static bool quitPending;
-        internal static Scene activeScene = new Scene(-1, "");
+        internal static Scene activeScene = new Scene(-1);
 
         internal static bool Building { get { return building; } }
 
@@ -47,13 +41,6 @@ namespace UnityEngine
         public static void RegisterScene(int buildIndex, string name, Action build)
         {
             scenes[buildIndex] = new SceneEntry { name = name, build = build };
-        }
-
-        internal static int SceneIndex(string name)
-        {
-            foreach (KeyValuePair<int, SceneEntry> e in scenes)
-                if (e.Value.name == name) return e.Key;
-            return -1;
         }
 
         /// <summary>Loads a scene: at the end of the running frame, or at once outside a frame.</summary>
@@ -79,7 +66,7 @@ namespace UnityEngine
             // The Timing runner belongs to the scene, so its coroutines end with it.
             MovementEffects.Timing.HostClear();
 
-            activeScene = new Scene(buildIndex, entry.name);
+            activeScene = new Scene(buildIndex);
             Time.levelLoadTime = Time.timeD;
             int first = objects.Count;
             building = true;
@@ -182,12 +169,10 @@ namespace UnityEngine
             timedDestroys.Clear();
             listsDirty = false;
             pendingScene = -1;
-            quitPending = false;
-            QuitRequested = false;
             building = false;
             quitting = false;
             callDepth = 0;
-            activeScene = new Scene(-1, "");
+            activeScene = new Scene(-1);
             Scheduler.Clear();
             MovementEffects.Timing.HostClear();
             Physics.HostClear();
@@ -215,7 +200,6 @@ namespace UnityEngine
         {
             if (quitting) return;
             quitting = true;
-            quitPending = false;
             callDepth++;
             try
             {
@@ -236,13 +220,6 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        internal static void RequestQuit()
-        {
-            QuitRequested = true;
-            quitPending = true;
-            if (!inFrame && callDepth == 0) FinishOutsideFrame();
-        }
-
         /// <summary>An object of the loaded scenes by name, active or not (what the start's `show` reads).</summary>
         public static GameObject FindAny(string name)
         {
@@ -254,7 +231,7 @@ namespace UnityEngine
         /// <summary>Names a layer for LayerMask.NameToLayer.</summary>
         public static void SetLayer(int layer, string name) { LayerMask.SetName(layer, name); }
 
-        // What is left when a frame (or a call from outside a frame) ends: queued destroys, a scene load, a quit.
+        // What is left when a frame (or a call from outside a frame) ends: queued destroys, a scene load.
         static void FinishOutsideFrame()
         {
             if (inFrame || callDepth > 0 || building) return;
@@ -271,7 +248,6 @@ namespace UnityEngine
                 }
             }
             finally { callDepth--; }
-            if (quitPending) Quit();
         }
 
         // Calls from outside into the game (SendMessage from the example) end like a frame does.
@@ -287,7 +263,6 @@ namespace UnityEngine
 
         internal static void Register(GameObject go)
         {
-            go.hostOrder = order++;
             if (building || Cloner.cloning > 0) go.hostBuilding = true;
             else go.hostAwakeState = true; // a new object is active at once (it has no scripts yet)
             objects.Add(go);

@@ -13,8 +13,6 @@ namespace UnityEngine
 
         int m_Mask;
 
-        public int value { get { return m_Mask; } set { m_Mask = value; } }
-
         public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
         public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
 
@@ -30,23 +28,6 @@ namespace UnityEngine
             foreach (KeyValuePair<int, string> p in names)
                 if (p.Value == layerName) return p.Key;
             return -1;
-        }
-
-        public static string LayerToName(int layer)
-        {
-            string n;
-            return names.TryGetValue(layer, out n) ? n : "";
-        }
-
-        public static int GetMask(params string[] layerNames)
-        {
-            int mask = 0;
-            foreach (string n in layerNames)
-            {
-                int layer = NameToLayer(n);
-                if (layer >= 0) mask |= 1 << layer;
-            }
-            return mask;
         }
     }
 }

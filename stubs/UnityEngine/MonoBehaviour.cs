@@ -17,8 +17,6 @@ namespace UnityEngine
 
         public void CancelInvoke() { Scheduler.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { Scheduler.CancelInvoke(this, methodName); }
-        public bool IsInvoking() { return Scheduler.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return Scheduler.IsInvoking(this, methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Scheduler.StartCoroutine(this, routine, null); }
 
@@ -31,9 +29,6 @@ namespace UnityEngine
             return Scheduler.StartCoroutine(this, routine, methodName);
         }
 
-        public void StopCoroutine(string methodName) { Scheduler.StopCoroutines(this, methodName, null, null); }
-        public void StopCoroutine(IEnumerator routine) { Scheduler.StopCoroutines(this, null, routine, null); }
-        public void StopCoroutine(Coroutine routine) { Scheduler.StopCoroutines(this, null, null, routine); }
         public void StopAllCoroutines() { Scheduler.StopAll(this); }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.AI.NavMeshAgent: SetDestination walks the agent in a straight
 // line to the point at its speed each frame (no mesh, no obstacles), facing where it goes, until it
-// is within stoppingDistance; isStopped holds it; a disabled agent does not move.
+// arrives; isStopped holds it; a disabled agent does not move.
 using System;
 
 namespace UnityEngine.AI
@@ -8,34 +8,16 @@ namespace UnityEngine.AI
     public class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;
-        public float stoppingDistance;
-        public float angularSpeed = 120f;
-        public float acceleration = 8f;
         public bool updateRotation = true;
 
         [NonSerialized] bool m_hasPath;
         [NonSerialized] Vector3 m_destination;
         [NonSerialized] bool m_isStopped;
-        [NonSerialized] Vector3 m_velocity;
-
-        public bool hasPath { get { return m_hasPath; } }
-        public Vector3 velocity { get { return m_velocity; } }
-
-        public Vector3 destination
-        {
-            get { return m_hasPath ? m_destination : transform.position; }
-            set { SetDestination(value); }
-        }
 
         public bool isStopped
         {
             get { return m_isStopped; }
-            set { m_isStopped = value; if (value) m_velocity = Vector3.zero; }
-        }
-
-        public float remainingDistance
-        {
-            get { return m_hasPath ? Vector3.Distance(transform.position, m_destination) : 0f; }
+            set { m_isStopped = value; }
         }
 
         public bool SetDestination(Vector3 target)
@@ -50,24 +32,16 @@ namespace UnityEngine.AI
             return true;
         }
 
-        public void ResetPath()
-        {
-            m_hasPath = false;
-            m_velocity = Vector3.zero;
-        }
-
         protected internal override void HostUpdate(float deltaTime)
         {
-            m_velocity = Vector3.zero;
             if (!m_hasPath || m_isStopped || deltaTime <= 0f) return;
             Vector3 pos = transform.position;
             Vector3 to = m_destination - pos;
             float distance = to.magnitude;
-            if (distance <= stoppingDistance || distance < 1e-4f) return;
+            if (distance < 1e-4f) return;
             float step = Math.Min(speed * deltaTime, distance);
             Vector3 dir = to / distance;
             transform.position = pos + dir * step;
-            m_velocity = dir * speed;
             Vector3 flat = new Vector3(dir.x, 0f, dir.z);
             if (updateRotation && flat.sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(flat);
         }

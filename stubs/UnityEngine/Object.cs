@@ -1,8 +1,5 @@
 // Stand-in for Unity's UnityEngine.Object: base of every engine object. A destroyed object
-// compares equal to null and converts to false; Destroy, Instantiate, DontDestroyOnLoad, FindObjectOfType.
-using System;
-using System.Collections.Generic;
-
+// compares equal to null and converts to false; Destroy, Instantiate, DontDestroyOnLoad.
 namespace UnityEngine
 {
     public class Object
@@ -51,12 +48,6 @@ namespace UnityEngine
             Host.QueueDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            if (ReferenceEquals(obj, null)) return;
-            Host.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject;
@@ -67,63 +58,12 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            return (T)Cloner.Instantiate(original, null, false, null, null);
+            return (T)Cloner.Instantiate(original, null, null);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            return (T)Cloner.Instantiate(original, null, false, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, parent, true, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, parent, false, null, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, parent, worldPositionStays, null, null);
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            foreach (GameObject go in Host.LiveObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (type == typeof(GameObject)) return go;
-                foreach (Component c in go.hostComponents)
-                {
-                    if (!c.hostDestroyed && type.IsInstanceOfType(c))
-                    {
-                        Behaviour b = c as Behaviour;
-                        if (b == null || b.enabled) return c;
-                    }
-                }
-            }
-            return null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            List<T> list = new List<T>();
-            foreach (GameObject go in Host.LiveObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (go is T) list.Add(go as T);
-                foreach (Component c in go.hostComponents)
-                    if (!c.hostDestroyed && c is T) list.Add(c as T);
-            }
-            return list.ToArray();
+            return (T)Cloner.Instantiate(original, position, rotation);
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's ParticleSystem: a list of particles that appear at the object's position on
-// Emit, move by their velocity and die when their lifetime runs out. Play and Stop only keep the
+// Emit and die when their lifetime runs out. Play and Stop only keep the
 // playing flag (there is no emission rate); switching the object off kills the particles. Nothing
 // is drawn.
 using System.Collections.Generic;
@@ -11,9 +11,7 @@ namespace UnityEngine
         public struct Particle
         {
             public Vector3 position;
-            public Vector3 velocity;
             public float remainingLifetime;
-            public float startLifetime;
         }
 
         public float startLifetime = 5f;
@@ -21,10 +19,6 @@ namespace UnityEngine
 
         bool playing;
         readonly List<Particle> particles = new List<Particle>();
-
-        public bool isPlaying { get { return playing; } }
-
-        public int particleCount { get { return particles.Count; } }
 
         public void Play()
         {
@@ -50,7 +44,6 @@ namespace UnityEngine
             {
                 Particle particle = new Particle();
                 particle.position = transform.position;
-                particle.startLifetime = startLifetime;
                 particle.remainingLifetime = startLifetime;
                 particles.Add(particle);
             }
@@ -116,7 +109,6 @@ namespace UnityEngine
                     particles.RemoveAt(i);
                     continue;
                 }
-                particle.position += particle.velocity * deltaTime;
                 particles[i] = particle;
             }
         }

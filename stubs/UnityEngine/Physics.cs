@@ -88,32 +88,21 @@ namespace UnityEngine
                 case ForceMode.VelocityChange: velocity += force; break;
             }
         }
-
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
     }
 
     public class Collision
     {
         public Collider collider { get; internal set; }
-        public Rigidbody rigidbody { get; internal set; }
-        public Vector3 relativeVelocity { get; internal set; }
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public struct RaycastHit
     {
-        public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
-        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
-        public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
     }
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = ~(1 << 2);
         public const int AllLayers = -1;
         public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
@@ -245,10 +234,8 @@ namespace UnityEngine
             }
             else
             {
-                Rigidbody ra = k.a.attachedRigidbody, rb = k.b.attachedRigidbody;
-                Vector3 va = ra == null ? Vector3.zero : ra.velocity, vb = rb == null ? Vector3.zero : rb.velocity;
-                SendTo(k.a, "OnCollision" + stage, new Collision { collider = k.b, rigidbody = rb, relativeVelocity = vb - va });
-                SendTo(k.b, "OnCollision" + stage, new Collision { collider = k.a, rigidbody = ra, relativeVelocity = va - vb });
+                SendTo(k.a, "OnCollision" + stage, new Collision { collider = k.b });
+                SendTo(k.b, "OnCollision" + stage, new Collision { collider = k.a });
             }
         }
 
@@ -300,11 +287,7 @@ namespace UnityEngine
             return hits.ToArray();
         }
 
-        public static bool Linecast(Vector3 start, Vector3 end) { RaycastHit hit; return Linecast(start, end, out hit, DefaultRaycastLayers); }
-
         public static bool Linecast(Vector3 start, Vector3 end, int layerMask) { RaycastHit hit; return Linecast(start, end, out hit, layerMask); }
-
-        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo) { return Linecast(start, end, out hitInfo, DefaultRaycastLayers); }
 
         /// <summary>The first collider the segment from start to end enters (one it starts inside is not hit).</summary>
         public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask)
@@ -320,19 +303,17 @@ namespace UnityEngine
                 if (!Queryable(c, layerMask)) continue;
                 Shape s = ShapeOf(c);
                 float t;
-                Vector3 normal;
-                if (!(s.sphere ? RaySphere(start, dir, s.center, s.half.x, out t, out normal) : RayBox(start, dir, s.min, s.max, out t, out normal))) continue;
+                if (!(s.sphere ? RaySphere(start, dir, s.center, s.half.x, out t) : RayBox(start, dir, s.min, s.max, out t))) continue;
                 if (t > length || t >= best) continue;
                 best = t;
-                hitInfo = new RaycastHit { point = start + dir * t, normal = normal, distance = t, collider = c };
+                hitInfo = new RaycastHit { collider = c };
             }
             return best != float.MaxValue;
         }
 
-        static bool RaySphere(Vector3 o, Vector3 dir, Vector3 c, float r, out float t, out Vector3 normal)
+        static bool RaySphere(Vector3 o, Vector3 dir, Vector3 c, float r, out float t)
         {
             t = 0f;
-            normal = Vector3.zero;
             Vector3 m = o - c;
             float cc = Vector3.Dot(m, m) - r * r;
             if (cc <= 0f) return false; // starts inside
@@ -342,14 +323,12 @@ namespace UnityEngine
             if (disc < 0f) return false;
             t = -b - (float)Math.Sqrt(disc);
             if (t < 0f) return false;
-            normal = (o + dir * t - c).normalized;
             return true;
         }
 
-        static bool RayBox(Vector3 o, Vector3 dir, Vector3 min, Vector3 max, out float t, out Vector3 normal)
+        static bool RayBox(Vector3 o, Vector3 dir, Vector3 min, Vector3 max, out float t)
         {
             t = 0f;
-            normal = Vector3.zero;
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
             int axis = -1;
             for (int i = 0; i < 3; i++)
@@ -367,9 +346,6 @@ namespace UnityEngine
             }
             if (tmin < 0f || axis < 0) return false; // starts inside, or behind
             t = tmin;
-            Vector3 n = Vector3.zero;
-            n[axis] = dir[axis] > 0f ? -1f : 1f;
-            normal = n;
             return true;
         }
     }

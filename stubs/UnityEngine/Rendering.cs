@@ -1,5 +1,5 @@
 // Stand-in for Unity's rendering holders: Light, LightShadows, RenderSettings, QualitySettings,
-// Renderer (MeshRenderer, SkinnedMeshRenderer, TrailRenderer), Material, Texture and Texture2D.
+// Renderer (MeshRenderer, TrailRenderer), Material, Texture and Texture2D.
 // They keep the values the game sets; nothing is drawn.
 using System.Collections.Generic;
 
@@ -8,8 +8,7 @@ namespace UnityEngine
     public enum LightShadows
     {
         None = 0,
-        Hard = 1,
-        Soft = 2
+        Hard = 1
     }
 
     public class Light : Behaviour
@@ -89,14 +88,11 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// isVisible (seen by a camera) is true until the host says otherwise, and false while disabled.
-    /// A renderer given no material makes its own on first use.
+    /// isVisible (seen by a camera) is true while enabled.
     /// </summary>
     public class Renderer : Component
     {
         bool m_enabled = true;
-        bool m_visible = true;
-        Material[] m_materials = new Material[0];
 
         public bool enabled
         {
@@ -106,53 +102,11 @@ namespace UnityEngine
 
         public bool isVisible
         {
-            get { return m_enabled && m_visible; }
-            set { m_visible = value; }
-        }
-
-        public Material material
-        {
-            get
-            {
-                EnsureMaterial();
-                return m_materials[0];
-            }
-            set { sharedMaterial = value; }
-        }
-
-        public Material sharedMaterial
-        {
-            get { return m_materials.Length > 0 ? m_materials[0] : null; }
-            set
-            {
-                if (m_materials.Length == 0)
-                    m_materials = new Material[1];
-                m_materials[0] = value;
-            }
-        }
-
-        public Material[] materials
-        {
-            get
-            {
-                EnsureMaterial();
-                return (Material[])m_materials.Clone();
-            }
-            set { m_materials = value != null ? (Material[])value.Clone() : new Material[0]; }
-        }
-
-        void EnsureMaterial()
-        {
-            if (m_materials.Length == 0)
-                m_materials = new Material[] { new Material { name = "Default-Material" } };
+            get { return m_enabled; }
         }
     }
 
     public class MeshRenderer : Renderer
-    {
-    }
-
-    public class SkinnedMeshRenderer : Renderer
     {
     }
 

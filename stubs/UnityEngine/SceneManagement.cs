@@ -1,22 +1,18 @@
-// Stand-in for Unity's UnityEngine.SceneManagement: load a scene by build index or name (the host
+// Stand-in for Unity's UnityEngine.SceneManagement: load a scene by build index (the host
 // builds it), the active scene, and the sceneLoaded event.
 using System;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
+    public enum LoadSceneMode { Single = 0 }
 
     public struct Scene
     {
         readonly int m_buildIndex;
-        readonly string m_name;
 
-        internal Scene(int buildIndex, string name) { m_buildIndex = buildIndex; m_name = name; }
+        internal Scene(int buildIndex) { m_buildIndex = buildIndex; }
 
         public int buildIndex { get { return m_buildIndex; } }
-        public string name { get { return m_name ?? ""; } }
-        public bool isLoaded { get { return m_buildIndex >= 0; } }
-        public bool IsValid() { return m_buildIndex >= 0; }
     }
 
     public static class SceneManager
@@ -24,17 +20,6 @@ namespace UnityEngine.SceneManagement
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
         public static void LoadScene(int sceneBuildIndex) { Host.LoadScene(sceneBuildIndex); }
-
-        public static void LoadScene(string sceneName)
-        {
-            int index = Host.SceneIndex(sceneName);
-            if (index < 0)
-            {
-                Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
-                return;
-            }
-            Host.LoadScene(index);
-        }
 
         public static Scene GetActiveScene() { return Host.activeScene; }
 

@@ -47,13 +47,6 @@ namespace UnityEngine
             invokes.RemoveAll(e => e.dead);
         }
 
-        internal static bool IsInvoking(MonoBehaviour target, string name)
-        {
-            foreach (InvokeEntry e in invokes)
-                if (!e.dead && e.target == (object)target && (name == null || e.name == name)) return true;
-            return false;
-        }
-
         internal static void RunInvokes()
         {
             if (invokes.Count == 0) return;
@@ -94,21 +87,11 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { owner = owner, methodName = methodName, root = routine };
+            Coroutine c = new Coroutine { owner = owner, methodName = methodName };
             c.stack.Push(routine);
             coroutines.Add(c);
             Advance(c);
             return c;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner, string methodName, IEnumerator routine, Coroutine coroutine)
-        {
-            foreach (Coroutine c in coroutines)
-            {
-                if (c.owner != (object)owner) continue;
-                if ((methodName != null && c.methodName == methodName) || (routine != null && c.root == routine) || (coroutine != null && c == coroutine))
-                    c.done = true;
-            }
         }
 
         internal static void StopAll(MonoBehaviour owner)

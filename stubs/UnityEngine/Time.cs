@@ -14,9 +14,7 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
         public static float fixedTime { get { return (float)fixedTimeD; } }
         public static float fixedDeltaTime { get { return Host.FrameTime; } }
-        public static float unscaledTime { get { return (float)unscaledTimeD; } }
         public static float unscaledDeltaTime { get; internal set; }
-        public static float realtimeSinceStartup { get { return (float)unscaledTimeD; } }
         public static float timeSinceLevelLoad { get { return (float)(timeD - levelLoadTime); } }
         public static int frameCount { get; internal set; }
 

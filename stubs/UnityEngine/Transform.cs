@@ -19,12 +19,6 @@ namespace UnityEngine
         public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value.normalized; } }
         public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
 
-        public Vector3 localEulerAngles
-        {
-            get { return m_localRotation.eulerAngles; }
-            set { m_localRotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 position
         {
             get { return hostParent == null ? m_localPosition : hostParent.TransformPoint(m_localPosition); }
@@ -37,12 +31,6 @@ namespace UnityEngine
             set { m_localRotation = (hostParent == null ? value : Quaternion.Inverse(hostParent.rotation) * value).normalized; }
         }
 
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 lossyScale
         {
             get { return hostParent == null ? m_localScale : Vector3.Scale(hostParent.lossyScale, m_localScale); }
@@ -52,18 +40,6 @@ namespace UnityEngine
         {
             get { return rotation * Vector3.forward; }
             set { rotation = Quaternion.LookRotation(value); }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-            set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
         }
 
         // ---- hierarchy ----
@@ -83,10 +59,6 @@ namespace UnityEngine
                 return t;
             }
         }
-
-        public int childCount { get { return hostChildren.Count; } }
-
-        public Transform GetChild(int index) { return hostChildren[index]; }
 
         public IEnumerator GetEnumerator() { return hostChildren.ToArray().GetEnumerator(); }
 
@@ -129,29 +101,6 @@ namespace UnityEngine
             return t;
         }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.hostParent)
-                if (t == parent) return true;
-            return false;
-        }
-
-        public int GetSiblingIndex() { return hostParent == null ? 0 : hostParent.hostChildren.IndexOf(this); }
-
-        public void SetAsLastSibling()
-        {
-            if (hostParent == null) return;
-            hostParent.hostChildren.Remove(this);
-            hostParent.hostChildren.Add(this);
-        }
-
-        public void SetAsFirstSibling()
-        {
-            if (hostParent == null) return;
-            hostParent.hostChildren.Remove(this);
-            hostParent.hostChildren.Insert(0, this);
-        }
-
         // ---- space conversions ----
 
         public Vector3 TransformPoint(Vector3 p)
@@ -159,8 +108,6 @@ namespace UnityEngine
             Vector3 local = m_localPosition + m_localRotation * Vector3.Scale(m_localScale, p);
             return hostParent == null ? local : hostParent.TransformPoint(local);
         }
-
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 
         public Vector3 InverseTransformPoint(Vector3 p)
         {
@@ -170,13 +117,8 @@ namespace UnityEngine
         }
 
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 TransformDirection(float x, float y, float z) { return rotation * new Vector3(x, y, z); }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-        public Vector3 TransformVector(Vector3 v) { return rotation * Vector3.Scale(lossyScale, v); }
 
         // ---- moving ----
-
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
         public void Translate(Vector3 translation, Space relativeTo)
         {
@@ -184,19 +126,6 @@ namespace UnityEngine
         }
 
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = m_localRotation * q;
-            else rotation = q * rotation;
-        }
-
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
 
         public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
 
@@ -206,15 +135,7 @@ namespace UnityEngine
             else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
         }
 
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
         public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
         public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)

@@ -9,10 +9,6 @@ namespace VoxelBusters.NativePlugins
     [Flags]
     public enum NotificationType
     {
-        None = 0,
-        Badge = 1,
-        Sound = 2,
-        Alert = 4
     }
 }
 
@@ -41,11 +37,8 @@ namespace VoxelBusters.Utility
     [AttributeUsage(AttributeTargets.Field)]
     public class EnumMaskFieldAttribute : Attribute
     {
-        public Type enumType { get; private set; }
-
         public EnumMaskFieldAttribute(Type enumType)
         {
-            this.enumType = enumType;
         }
     }
 }

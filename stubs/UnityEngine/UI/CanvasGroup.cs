@@ -1,12 +1,10 @@
-// Stand-in for Unity's CanvasGroup (namespace UnityEngine): the alpha and input switches a UI group
-// keeps; nothing is drawn.
+// Stand-in for Unity's CanvasGroup (namespace UnityEngine): the alpha and ignoreParentGroups a UI
+// group keeps; nothing is drawn.
 namespace UnityEngine
 {
     public class CanvasGroup : Behaviour
     {
         public float alpha = 1f;
-        public bool interactable = true;
-        public bool blocksRaycasts = true;
         public bool ignoreParentGroups;
     }
 }

@@ -8,20 +8,13 @@ namespace UnityEngine.UI
     public struct ColorBlock
     {
         public Color normalColor;
-        public Color highlightedColor;
-        public Color pressedColor;
-        public Color disabledColor;
     }
 
     public class Selectable : MonoBehaviour
     {
-        public bool interactable = true;
         public ColorBlock colors = new ColorBlock
         {
-            normalColor = new Color(1f, 1f, 1f, 1f),
-            highlightedColor = new Color(0.9607843f, 0.9607843f, 0.9607843f, 1f),
-            pressedColor = new Color(0.784313738f, 0.784313738f, 0.784313738f, 1f),
-            disabledColor = new Color(0.784313738f, 0.784313738f, 0.784313738f, 0.5019608f)
+            normalColor = new Color(1f, 1f, 1f, 1f)
         };
     }
 
@@ -53,19 +46,12 @@ namespace UnityEngine.UI
     }
 
     /// <summary>
-    /// value stays within minValue..maxValue.
+    /// value stays within 0..maxValue.
     /// </summary>
     public class Slider : Selectable
     {
-        float m_minValue;
         float m_maxValue = 1f;
         float m_value;
-
-        public float minValue
-        {
-            get { return m_minValue; }
-            set { m_minValue = value; this.value = m_value; }
-        }
 
         public float maxValue
         {
@@ -76,7 +62,7 @@ namespace UnityEngine.UI
         public float value
         {
             get { return m_value; }
-            set { m_value = Mathf.Clamp(value, m_minValue, m_maxValue); }
+            set { m_value = Mathf.Clamp(value, 0f, m_maxValue); }
         }
     }
 }
