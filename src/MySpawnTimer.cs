@@ -91,7 +91,7 @@ public class MySpawnTimer : MonoBehaviour
     }
 
     /// <summary>
-    /// The spawn points whose flag is set on the wave. A wave with no flag set uses them all.
+    /// The spawn points whose flag is set on the wave.
     /// </summary>
     List<Transform> WavePoints(Wave wave)
     {
@@ -107,16 +107,6 @@ public class MySpawnTimer : MonoBehaviour
             }
         }
 
-        if (points.Count == 0)
-        {
-            for (int i = 0; i < spawnPoints.Length; i++)
-            {
-                if (spawnPoints[i] != null)
-                {
-                    points.Add(spawnPoints[i]);
-                }
-            }
-        }
         return points;
     }
 
