@@ -116,23 +116,21 @@ public class PickUpManager : MonoBehaviour
     /// </summary>
     public ParticleSystem GetTeethParticles()
     {
-        ParticleSystem particle = GetFree(teethPool);
-        if (particle == null)
-        {
-            particle = NewParticle(teethParticle);
-            teethPool.Add(particle);
-        }
-        handedOutTime[particle] = Time.time;
-        return particle;
+        return GetOrGrow(teethPool, teethParticle);
     }
 
     public ParticleSystem GetFangParticles()
     {
-        ParticleSystem particle = GetFree(fangPool);
+        return GetOrGrow(fangPool, fangParticle);
+    }
+
+    ParticleSystem GetOrGrow(List<ParticleSystem> pool, GameObject prefab)
+    {
+        ParticleSystem particle = GetFree(pool);
         if (particle == null)
         {
-            particle = NewParticle(fangParticle);
-            fangPool.Add(particle);
+            particle = NewParticle(prefab);
+            pool.Add(particle);
         }
         handedOutTime[particle] = Time.time;
         return particle;
