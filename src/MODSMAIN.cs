@@ -112,32 +112,32 @@ public class MODSMAIN : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Setting isOn from code can fire the toggles' change events, which may call Modes and write
-	/// the flags back to the weapon.
+	/// The toggles are set without firing their change events, so Modes does not write toggles
+	/// still holding the previous weapon's state into this one.
 	/// </summary>
 	public void SetModButtons() {
 		if (ModA) {
-			A.isOn = true;
+			A.SetIsOnWithoutNotify(true);
 		} else {
-			A.isOn = false;
+			A.SetIsOnWithoutNotify(false);
 		}
 
 		if (ModB) {
-			B.isOn = true;
+			B.SetIsOnWithoutNotify(true);
 		} else {
-			B.isOn = false;
+			B.SetIsOnWithoutNotify(false);
 		}
 
 		if (ModC) {
-			C.isOn = true;
+			C.SetIsOnWithoutNotify(true);
 		} else {
-			C.isOn = false;
+			C.SetIsOnWithoutNotify(false);
 		}
 
 		if (ModD) {
-			D.isOn = true;
+			D.SetIsOnWithoutNotify(true);
 		} else {
-			D.isOn = false;
+			D.SetIsOnWithoutNotify(false);
 		}
 	}
 

@@ -147,9 +147,9 @@ public class TutorialManagerDay0 : MonoBehaviour
     }
     public void TurnOffEveningTutImg()
     {
-        // CancelInvoke clears every pending Invoke on this component, including a jump button or
-        // evening message still waiting.
-        CancelInvoke();
+        // Only this hint's own pending auto-hide is cancelled; the jump button and evening message
+        // still come.
+        CancelInvoke("TurnOffEveningTutImg");
         eveningFadeTImg.SetActive(false);
 
         // The weapon-change step is shown on a fixed 15 second timer, not on an actual kill.

@@ -177,8 +177,8 @@ public Button gunsb, meleeb, otherb, weaponsb, upgradesb, statisticsb;
 
 			weapons.SetActive(false);
 			upgrades.SetActive(false);
-			statistics.SetActive(true);
             Slots777.SetActive(false);
+			statistics.SetActive(true);
         }
 	}
 

@@ -115,6 +115,7 @@ public class WeaponSlotMain : MonoBehaviour
         else if (current > 0 && !locked)
         {
             Emptytxt.SetActive(false);
+            Lockobj.SetActive(false);
         }
 
 		if(current!=0)

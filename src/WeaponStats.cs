@@ -100,6 +100,7 @@ public class WeaponStats : MonoBehaviour
 			}
 			FireRate = MasterInWeapons.FireRate;
 			ClipSize = MasterInWeapons.ClipSize;
+			Accuracy = MasterInWeapons.Accuracy;
 
 			stats.explosion = true;
 			stats.meele = false;
@@ -107,6 +108,7 @@ public class WeaponStats : MonoBehaviour
 			stats.DamegePoints = Damage;
 			stats.FireRatePoints = FireRate;
 			stats.ClipeSizePoints = ClipSize;
+			stats.AccuracyPoints = Accuracy;
 			stats.UpdateStats();
 		}
         else

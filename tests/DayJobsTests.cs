@@ -349,12 +349,18 @@ public class DayJobsTests : HostFixture
         Assert.True(Active("BottleText") && Active("TutorialImg"));
         Play("tap Tutorial EnableJoySticks");
         Assert.True(Active("Joysticks") && Active("JoystickHint"));
-        Play("tap Tutorial DisableJoyStickTImg", "wait 4");
-        Assert.True(Active("UIPointer") && Active("JumpButton") && Active("JumpHint"));
+        Play("tap Tutorial DisableJoyStickTImg", "wait 0.6");
+        Assert.True(Active("UIPointer"));
+
+        // The evening hint, dismissed early, takes neither the jump button nor the evening with it.
+        Play("tap Tutorial DisableUIPointer", "tap Tutorial TurnOffEveningTutImg");
+        Assert.True(Active("ShootButton") && Active("EveningFade"));
+        Assert.False(Active("EveningFadeHint"));
+        Play("wait 3.5");
+        Assert.True(Active("JumpButton") && Active("JumpHint"));
 
         // The fists (the only weapon) are taken up again and swung while the grunts come.
-        Play("tap Tutorial DisableJumpButtonTImg", "tap Tutorial DisableUIPointer", "key LeftAlt down", "key LeftAlt up", "key LeftShift down");
-        Assert.True(Active("ShootButton") && Active("EveningFade"));
+        Play("tap Tutorial DisableJumpButtonTImg", "key LeftAlt down", "key LeftAlt up", "key LeftShift down");
         Assert.False(Active("PauseButton"));
         Play("wait 25");
         Assert.True(Active("PauseButton") && Active("WeaponChangeButton") && Active("WeaponChangeHint"));

@@ -89,7 +89,8 @@ public class MenuJobsTests : HostFixture
         Assert.True(Shown("x5meleeDamage"));
         Assert.False(Shown("x5damage"));
 
-        Play("tap MENIUWEAPON WeaponAppear 20");
+        // An explosive's radius is its own, not the accuracy of the gun shown before it.
+        Play("tap MENIUWEAPON WeaponAppear 1", "tap MENIUWEAPON WeaponAppear 20");
         Assert.Equal("Grenade", TextOf("WeaponName"));
         Assert.True(Shown("ExplosiveBars"));
         AssertBar("ExplosiveDamageBar", 6);
@@ -157,10 +158,16 @@ public class MenuJobsTests : HostFixture
         Assert.False(Shown("PistolLongMag"));
         Assert.Equal(10, master.ClipSize);
 
+        // The next weapon shows only its own attachments; the pistol's stay the pistol's.
+        Play("toggle ToggleD", "tap MENIUWEAPON WeaponAppear 5");
+        Assert.False(Get<Toggle>("ToggleD").isOn);
+        Assert.False(Shown("RifleDrum"));
+        Assert.False(Get<WeaponINFO>("Rifle").DCheck);
+
         Restart();
         Play("load 0", "load 1", "wait 0.1", "tap MENIUWEAPON WeaponAppear 1");
         Assert.True(Get<Toggle>("ToggleA").isOn);
-        Assert.False(Get<Toggle>("ToggleD").isOn);
+        Assert.True(Get<Toggle>("ToggleD").isOn);
         Assert.True(Shown("PistolRedDot"));
         Assert.Equal(5, Get<MasterInWeapons>("MasterInWeapons").Accuracy);
 
@@ -168,7 +175,8 @@ public class MenuJobsTests : HostFixture
         Play("tap Next LoadSceneSelected", "load 3", "wait 0.1");
         Assert.True(Get<ManoWeaponScript>("Pistol").A);
         Assert.True(Obj("PistolRedDot").activeSelf);
-        Assert.False(Obj("PistolLongMag").activeSelf);
+        Assert.True(Obj("PistolLongMag").activeSelf);
+        Assert.False(SaveLoadManager.LoadBool("DCheck5"));
     }
 
     [Fact]
@@ -198,16 +206,19 @@ public class MenuJobsTests : HostFixture
         Play("tap SlotPurchaseManager PopUpYes");
         Assert.False(Get<WeaponSlotMain>("Slot3").locked);
         Assert.Equal(10, Purse().Teeths);
+        Play("tap MENIUWEAPON WeaponAppear 1", "tap Slot3 AddWeapontoSlot");
 
         Play("tap Next LoadSceneSelected");
         Assert.Equal(0, WeaponBox.WeaponBoxe.Slot1);
         Assert.Equal(5, WeaponBox.WeaponBoxe.Slot2);
+        Assert.Equal(1, WeaponBox.WeaponBoxe.Slot3);
 
         Restart();
         Play("load 0", "load 1", "wait 0.1");
         Assert.Equal(5, Get<WeaponSlotMain>("Slot2").current);
         Assert.Equal("Rifle", TextOf("Slot2Name"));
         Assert.False(Get<WeaponSlotMain>("Slot3").locked);
+        Assert.False(Shown("Slot3Lock"));
         Assert.True(Get<WeaponSlotMain>("Slot4").locked);
     }
 
@@ -277,6 +288,9 @@ public class MenuJobsTests : HostFixture
         SaveLoadManager.SaveInt(12345, "TotalBullets");
         Play("load 0", "load 1", "tap WeaponMeniu Slots777Machine");
         Spin(1);
+        Play("tap WeaponMeniu Stats");
+        Assert.Equal("1", TextOf("SlotsPlayed"));
+
         Play("tap Next LoadSceneSelected", "load 1", "tap WeaponMeniu Stats");
         Assert.True(Shown("StatisticsPanel"));
         Assert.Equal("12", TextOf("Kills"));

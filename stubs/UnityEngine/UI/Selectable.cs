@@ -24,7 +24,7 @@ namespace UnityEngine.UI
     }
 
     /// <summary>
-    /// Setting isOn to a new value calls onValueChanged with it.
+    /// Setting isOn to a new value calls onValueChanged with it; SetIsOnWithoutNotify does not.
     /// </summary>
     public class Toggle : Selectable
     {
@@ -43,6 +43,8 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(value);
             }
         }
+
+        public void SetIsOnWithoutNotify(bool value) { m_isOn = value; }
     }
 
     /// <summary>
