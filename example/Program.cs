@@ -61,6 +61,13 @@ public static class Program
                 target.SetActive(bool.Parse(word[2]));
                 Host.Step();
                 return null;
+            case "press":
+                // As a tap on it in Unity: the active Button's onClick list runs.
+                Button button = Find(word[1]).GetComponent<Button>();
+                if (button == null) throw new ArgumentException(word[1] + " is not a button");
+                button.onClick.Invoke();
+                Host.Step();
+                return null;
             case "toggle":
                 Toggle toggle = Find(word[1]).GetComponent<Toggle>();
                 toggle.isOn = !toggle.isOn;

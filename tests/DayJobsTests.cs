@@ -130,45 +130,57 @@ public class DayJobsTests : HostFixture
     [Fact]
     public void Job12_Fight_SlottedWeaponsShootReloadFollowTheirGripAndKill()
     {
-        StartDay(1, 1, 19);
+        // The rocket launcher is bought in the weapon select and slotted after the pistol.
+        SaveLoadManager.SaveInt(1000, "Teeths");
+        SaveLoadManager.SaveInt(1, "LevelToLoad");
+        Play("load 0", "load 1", "tap MENIUWEAPON WeaponAppear 19", "press BuyButton", "press BuyYes", "press Slot2");
+        int rocketDamage = Find<MasterInWeapons>("MasterInWeapons").Damage;
+        Play("press Next", "load 3", "wait 2");
         WeaponMainScript hands = Find<WeaponMainScript>("Weapons");
+        GameManager manager = Find<GameManager>("GameManager");
         IKEffector left = Find<FullBodyBipedIK>("Player").solver.leftHandEffector;
-        Play("wait 2");
         Assert.Equal("Fists", hands.currentWeaponInHands.weaponName);
         Assert.Equal(Any<Transform>("fistsLeft").position, left.position);
 
-        Play("key LeftAlt down", "key LeftAlt up");
-        ManoWeaponScript pistol = hands.currentWeaponInHands;
-        Assert.Equal("Pistol", pistol.weaponName);
+        // The fists, in hand from the start, beat a grunt to death (the exploder blows itself up).
+        Play("wait 13", "key LeftShift down");
+        for (int i = 0; i < 80 && manager.killedEnemies < 2; i++)
+        {
+            Play("wait 0.1");
+        }
+        Assert.Equal(2, manager.killedEnemies);
+        Assert.Equal("Fists", hands.currentWeaponInHands.weaponName);
+
+        // The pistol's bullets fly, count down and kill the grunt beside the player.
+        Play("key LeftShift up", "key LeftAlt down", "key LeftAlt up");
+        Assert.Equal("Pistol", hands.currentWeaponInHands.weaponName);
         Assert.Equal("WeaponAmmo (active): 10 / 3", Play("show WeaponAmmo").Trim());
         Assert.Equal(Any<Transform>("XL9mmLeft").position, left.position);
-
         Play("key LeftShift down", "wait 0.3");
         Assert.Equal("WeaponAmmo (active): 8 / 3", Play("show WeaponAmmo").Trim());
-        Assert.Contains(GameObject.FindGameObjectsWithTag("Bullet"), b => b.transform.position.z > 2f);
-        Play("wait 4");
-        // The clip ran dry and a reload took a magazine; the bullets hurt and killed.
-        Assert.Equal(2, pistol.MagCount);
-        Play("wait 2");
-        Assert.True(Find<GameManager>("GameManager").killedEnemies >= 1);
+        Play("key LeftShift up");
+        Assert.Equal(3, manager.killedEnemies);
 
-        // The rocket launcher, once the last grunt stands at the player (in the rocket's line):
-        // its rocket flies and hurts, and the blast shakes the camera.
-        Play("key LeftShift up", "wait 8", "key LeftAlt down", "key LeftAlt up");
+        // The rocket launcher, once the last grunt stands at the player: its rocket does the
+        // weapon select's damage (x5) and kills, the blast shakes the camera, a magazine reloads it.
+        Play("wait 5", "key LeftAlt down", "key LeftAlt up");
         Assert.Equal("BigDaddy", hands.currentWeaponInHands.weaponName);
         Assert.Equal(Any<Transform>("BigDaddyLeft").position, left.position);
+        EnemyHealthMana grunt = Enemies()[0].GetComponent<EnemyHealthMana>();
+        float health = grunt.health;
         CameraShake shake = Find<CameraShake>("MainCamera");
         int shakes = shake.shakeCount;
-        int kills = Find<GameManager>("GameManager").killedEnemies;
         Play("key LeftShift down", "wait 0.5", "key LeftShift up");
         Assert.Equal("WeaponAmmo (active): 0 / 3", Play("show WeaponAmmo").Trim());
-        Play("wait 1");
+        Assert.Equal(health - rocketDamage * 5, grunt.health);
         Assert.True(shake.shakeCount > shakes);
-        Assert.True(Find<GameManager>("GameManager").killedEnemies > kills);
+        Assert.Equal(4, manager.killedEnemies);
+        Play("wait 2");
+        Assert.Equal("WeaponAmmo (active): 1 / 2", Play("show WeaponAmmo").Trim());
     }
 
     // A roll that drops ammo, a health pack and a shield among day 1's enemies.
-    const int Seed = 2;
+    const int Seed = 5;
 
     [Fact]
     public void Job13_DropsAndPickUps_TeethCountAmmoRefillsHealthHealsAShieldBlocks()
@@ -217,9 +229,10 @@ public class DayJobsTests : HostFixture
         int shots = Build.Get<int>(Find<InGameStarManager>("StarManager"), "bulletsShot");
         Assert.True(banked > 0);
         Assert.True(kills >= 3);
-        Play("tap GameManager MoneyDoublerAddMoney");
+        Play("press DoubleMoney");
         int teeth = 100 + banked + Find<PickUpManager>("UI").totalTeethPerLevel;
         Assert.Equal(teeth, Find<Money>("Money").Teeths);
+        Assert.False(Active("DoubleMoney"));
 
         Restart();
         Assert.Equal(teeth, SaveLoadManager.LoadInt("Teeths"));
@@ -227,6 +240,12 @@ public class DayJobsTests : HostFixture
         Assert.Equal(shots, SaveLoadManager.LoadInt("TotalBullets"));
         Play("load 3");
         Assert.Equal("DayName (active): DAY 2\n", Play("show DayName"));
+
+        // Day 4's tasks fill the three places, each its own.
+        SaveLoadManager.SaveInt(4, "LevelToLoad");
+        Play("load 3", "press PauseButton");
+        Assert.Equal("PauseTask1 (active): Survive\nPauseTask2 (active): Kill 1 With Fists\nPauseTask3 (active): Avoid Poisonous Gas\n",
+            Play("show PauseTask1", "show PauseTask2", "show PauseTask3"));
     }
 
     /// <summary>
@@ -250,7 +269,8 @@ public class DayJobsTests : HostFixture
         Play("wait 1.1");
         Assert.True(Active("Revival"));
 
-        Play("tap Player RevivePlayer", "active Revival false");
+        Play("press ReviveYes");
+        Assert.False(Active("Revival"));
         Assert.Equal(50f, Player().currentHealth);
         Assert.True(Active("Shield"));
         Play("tap Player TakeDamage 20");
@@ -259,7 +279,7 @@ public class DayJobsTests : HostFixture
         Assert.True(Active("Weapons") && Active("Joysticks"));
 
         WaitForDeath();
-        Play("wait 1.1", "active Revival false", "tap GameManager GameOver");
+        Play("wait 1.1", "press ReviveNo");
         Assert.True(Active("GameOver"));
         Assert.False(Active("Victory"));
 
@@ -359,8 +379,8 @@ public class DayJobsTests : HostFixture
         Play("wait 3.5");
         Assert.True(Active("JumpButton") && Active("JumpHint"));
 
-        // The fists (the only weapon) are taken up again and swung while the grunts come.
-        Play("tap Tutorial DisableJumpButtonTImg", "key LeftAlt down", "key LeftAlt up", "key LeftShift down");
+        // The fists (the only weapon) are swung while the grunts come.
+        Play("tap Tutorial DisableJumpButtonTImg", "key LeftShift down");
         Assert.False(Active("PauseButton"));
         Play("wait 25");
         Assert.True(Active("PauseButton") && Active("WeaponChangeButton") && Active("WeaponChangeHint"));
@@ -531,8 +551,7 @@ public class DayJobsTests : HostFixture
     public void FistsChainsawAndMeleeHitWhatIsInReach()
     {
         StartDay(0, 48, 26);
-        // Round the slots back to the fists, which take their damage when taken up again.
-        Play("tap Tutorial Backstory", "key LeftAlt down", "key LeftAlt up", "key LeftAlt down", "key LeftAlt up", "key LeftAlt down", "key LeftAlt up", "wait 17");
+        Play("tap Tutorial Backstory", "wait 17");
         Assert.Equal("Fists", Find<WeaponMainScript>("Weapons").currentWeaponInHands.weaponName);
         Swing(20f);
         Play("key LeftAlt down", "key LeftAlt up", "wait 1");

@@ -108,18 +108,20 @@ public class MenuJobsTests : HostFixture
         Assert.Equal("60", TextOf("PriceTeeth"));
         Assert.True(Shown("WeaponLock"));
 
-        Play("tap BuyAndUpgrade PopUp");
+        Play("press BuyButton");
         Assert.Equal("Purchase", TextOf("BuyPopUpTitle"));
-        Play("tap BuyAndUpgrade PopUpYes");
+        Play("press BuyYes");
         Assert.Equal(40, Purse().Teeths);
+        Assert.Equal("40", TextOf("TeethText"));
         Assert.False(Shown("WeaponLock"));
         Assert.False(Shown("RifleEntryLock"));
         Assert.Equal("Upgrade", TextOf("BuyButtonText"));
         Assert.Equal("40", TextOf("PriceTeeth"));
         Assert.Equal("Level 1", TextOf("WeaponLevel"));
 
-        Play("tap BuyAndUpgrade PopUp", "tap BuyAndUpgrade PopUpYes");
+        Play("press BuyButton", "press BuyYes");
         Assert.Equal(0, Purse().Teeths);
+        Assert.Equal("0", TextOf("TeethText"));
         Assert.Equal("Level 2", TextOf("WeaponLevel"));
         Assert.Equal("60", TextOf("PriceTeeth"));
 
@@ -127,6 +129,11 @@ public class MenuJobsTests : HostFixture
         Assert.Equal("Not Enough", TextOf("BuyPopUpTitle"));
         Assert.Equal(0, Purse().Teeths);
         Assert.Equal("Level 2", TextOf("WeaponLevel"));
+
+        // The chainsaw is on sale too, for fangs.
+        Play("tap MENIUWEAPON WeaponAppear 48", "press BuyButton", "press BuyYes");
+        Assert.False(Shown("WeaponLock"));
+        Assert.Equal("2", TextOf("FangsText"));
 
         Restart();
         Play("load 0", "load 1");

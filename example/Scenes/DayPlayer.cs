@@ -12,25 +12,8 @@ using Make = Build;
 /// </summary>
 public static partial class DayScene
 {
-    // The weapons the chooser can put in the hands. Ids 1, 5, 12, 20 and 26 are the weapon
-    // select's (same names); the rocket launcher and the chainsaw are only reached by their ids.
-    // Each id sits in its kind's range as WeaponMainScript (ammo types), WeaponAnimations and
-    // ArmPosition read it. Each row: id, name, kind (F fists, G gun, R rocket launcher, B bombs,
-    // M melee, S chainsaw), the clips WeaponAnimations plays for that id (fire, reload, idle; -
-    // for none), the ArmPosition grip, then level 1's damage (bullet: x5, melee: x2), accuracy,
-    // fire rate, rounds, magazines, bullets a shot, and the attachments (A to D) the weapon
-    // select sells.
-    static readonly string[] Arsenal =
-    {
-        "0 Fists F FistsHit - FistsIdle fists 10 0 0 0 0 0 -",
-        "1 Pistol G XL9mm2 XL9mm3 XL9mm1 XL9mm 6 9 5 10 3 1 RedDot,Grip,Laser,LongMag",
-        "5 Rifle G P902 P903 P901 P90 8 8 8 20 3 1 Scope,Grip,Laser,Drum",
-        "12 Shotgun G ShortBarrel2 ShortBarrel3 ShortBarrel1 ShortBarrel 3 5 2 6 3 5 -",
-        "20 Grenade B BombPlant - BombHold Bomb 0 0 0 3 1 0 -",
-        "26 Bat M Hit2 - Hit1 Hit 30 0 0 0 0 0 -",
-        "19 BigDaddy R BigDaddy2 BigDaddy3 BigDaddy1 BigDaddy 25 10 1 1 3 1 -",
-        "48 Chainsaw S Chainsaw2 - Chainsaw1 Chainsaw 15 0 0 0 0 0 -",
-    };
+    // The fists' damage a hit, as their prefab holds it: they have no levels (never bought).
+    const float FistDamage = 20f;
 
     static PlayerHealth playerHealth;
     static WeaponMainScript weaponMain;
@@ -134,14 +117,13 @@ public static partial class DayScene
         Transform grips = Make.Obj("Grips", armsObject.transform).transform;
         Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
         List<ManoWeaponScript> chosen = new List<ManoWeaponScript>();
-        for (int i = 0; i < Arsenal.Length; i++)
+        for (int i = 0; i < Arsenal.Weapons.Length; i++)
         {
-            string[] row = Arsenal[i].Split(' ');
-            string grip = row[6];
+            string grip = Arsenal.Weapons[i].grip;
             Make.Set(arms, grip + "Left", At(Make.Obj(grip + "Left", grips), -0.2f, 1f, 0.3f + 0.1f * i).transform);
             Make.Set(arms, grip + "Right", At(Make.Obj(grip + "Right", grips), 0.2f, 1f, 0.3f + 0.1f * i).transform);
 
-            ManoWeaponScript weapon = Weapon(row, armsObject.transform, animation, clips);
+            ManoWeaponScript weapon = Weapon(Arsenal.Weapons[i], armsObject.transform, animation, clips);
             weapon.ReloadSoundM = reloadSound;
             if (weapon.weaponId == 0)
             {
@@ -173,47 +155,33 @@ public static partial class DayScene
     }
 
     /// <summary>
-    /// One weapon from its Arsenal row: the fists are on (slot 0), the others off until the
-    /// chooser switches on the slotted ones.
+    /// One weapon from its Arsenal row, with its levels from there: the fists are on (slot 0),
+    /// the others off until the chooser switches on the slotted ones.
     /// </summary>
-    static ManoWeaponScript Weapon(string[] row, Transform arms, Animation animation, Dictionary<string, AnimationClip> clips)
+    static ManoWeaponScript Weapon(Arsenal.Weapon row, Transform arms, Animation animation, Dictionary<string, AnimationClip> clips)
     {
-        int id = int.Parse(row[0]);
-        string name = row[1];
-        char kind = row[2][0];
+        int id = row.id;
+        string name = row.name;
+        char kind = row.kind;
         GameObject weaponObject = Make.Obj(name, arms, null, id == 0);
         ManoWeaponScript weapon = weaponObject.AddComponent<ManoWeaponScript>();
         weapon.weaponName = name;
         weapon.weaponId = id;
-        weapon.Gun = kind == 'G' || kind == 'R';
-        weapon.Melee = kind == 'F' || kind == 'M' || kind == 'S';
-        weapon.Other = kind == 'B';
+        weapon.Gun = row.Gun;
+        weapon.Melee = row.Melee;
+        weapon.Other = row.Explosive;
         weapon.uimaster = weaponHud;
         weapon.Volume = 1f;
         weapon.ShootingVolume = 1f;
         weapon.ReloadSpeed = 1.5f;
-        weapon.AnimName = row[3];
+        weapon.AnimName = row.fire;
         weapon.AnimationList = animation;
         weapon.Maketas = Make.Obj(name + "Model", weaponObject.transform);
         weapon.Maketas.AddComponent<MeshRenderer>();
 
-        AddClips(kind, row[3], row[4], row[5], animation, clips);
+        AddClips(kind, row.fire, row.reload, row.idle, animation, clips);
 
-        int damage = int.Parse(row[7]);
-        weapon.weaponObject = new WeaponObject[5];
-        for (int level = 0; level < 5; level++)
-        {
-            WeaponObject data = ScriptableObject.CreateInstance<WeaponObject>();
-            data.name = name + " level " + (level + 1);
-            data.Damage = damage + damage / 4 * level;
-            data.MeleeDamage = data.Damage;
-            data.Accuracy = int.Parse(row[8]);
-            data.FireRate = int.Parse(row[9]);
-            data.BulletCount = int.Parse(row[10]);
-            data.MagazineSize = int.Parse(row[11]);
-            data.BulletCountToShoot = int.Parse(row[12]);
-            weapon.weaponObject[level] = data;
-        }
+        weapon.weaponObject = Arsenal.Levels(row);
 
         if (weapon.Gun)
         {
@@ -246,8 +214,8 @@ public static partial class DayScene
                 At(Make.Obj("RocketPos", weapon.Maketas.transform), 0f, 1.1f, 0.6f);
                 Make.Obj("Rocket", weapon.Maketas.transform).AddComponent<MeshRenderer>();
             }
-            string[] mods = row[13].Split(',');
-            if (mods.Length == 4)
+            string[] mods = row.mods;
+            if (mods != null)
             {
                 // Shown when owned (ManoWeaponScript reads the saved A to D), the stock parts otherwise.
                 GameObject[] parts = new GameObject[8];
@@ -268,9 +236,10 @@ public static partial class DayScene
         }
         else if (weapon.Other)
         {
-            // Bombs are counted on the weapon itself (the levels only set guns' rounds).
-            weapon.BulletCount = int.Parse(row[10]);
-            weapon.MagCount = int.Parse(row[11]);
+            // Bombs are counted on the weapon itself (the levels only set guns' rounds): level 1's
+            // amount.
+            weapon.BulletCount = weapon.weaponObject[0].explAmount;
+            weapon.MagCount = row.magazines;
             weapon.Bomb = bombPrefab;
             weapon.BombSpawnPos = At(Make.Obj(name + "Spawn", weaponObject.transform), 0f, 0.2f, 1f).transform;
             weapon.Pool = bombPool;
@@ -281,7 +250,8 @@ public static partial class DayScene
             GameObject saw = At(Make.Obj("Saw", weaponObject.transform, null, false), 0f, 1f, 1.1f);
             Sphere(saw, Vector3.zero, 0.6f, true);
             ChainSawDamage sawDamage = saw.AddComponent<ChainSawDamage>();
-            sawDamage.Damage = 40f;
+            // The saw's own damage, as its prefab holds it: level 1's, doubled as for melee hits.
+            sawDamage.Damage = 2 * weapon.weaponObject[0].MeleeDamage;
             sawDamage.Heavy = true;
             MeleeEffects(sawDamage, saw.transform);
         }
@@ -291,6 +261,7 @@ public static partial class DayScene
         }
         else
         {
+            weapon.meleeDamage = FistDamage;
             weapon.MeleeScript1 = Blade("FistLeft", weaponObject.transform, -0.3f, 0.45f, true);
             weapon.MeleeScript2 = Blade("FistRight", weaponObject.transform, 0.3f, 0.45f, true);
         }

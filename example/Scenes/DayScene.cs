@@ -21,15 +21,16 @@ public static partial class DayScene
 
     // The days, by number (InGameStarManager reads days[whichLevel], so the list is in day order):
     // weather (S sunny, R light rain, H heavy rain), crops (C carrots, P pumpkins, B cabbages,
-    // W watermelons, K corns), then the tasks: survive, plants to save, take no damage, only
-    // melee, only guns, revive, kills with fists, avoid poisonous gas.
+    // W watermelons, K corns), then the tasks (three at most, as the star manager has three
+    // slots): survive, plants to save, take no damage, only melee, only guns, revive, kills with
+    // fists, avoid poisonous gas.
     static readonly string[] Days =
     {
         "0 S C     1 0 0 0 0 0 0 0",
         "1 S CP    1 4 0 0 0 0 0 0",
         "2 R CP    1 0 1 0 0 0 0 0",
         "3 H WK    0 0 1 1 1 0 0 0",
-        "4 S CPBWK 1 0 0 0 0 1 1 1",
+        "4 S CPBWK 1 0 0 0 0 0 1 1",
     };
 
     // The waves: day, the second it deploys at, grunts, exploders, tanks, spawn points A to L.

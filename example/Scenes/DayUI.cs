@@ -131,7 +131,9 @@ public static partial class DayScene
         counter.star2 = Star("Star2", victory.transform, sounds, 0.6f);
         counter.star3 = Star("Star3", victory.transform, sounds, 0.9f);
         plantManager.plantsLeftText = Make.Text("PlantsLeft", victory.transform);
-        Make.Button("DoubleMoney", victory.transform, gameManager.gameObject, "MoneyDoublerAddMoney");
+        // The doubler pays once: its button hides itself.
+        Button doubler = Make.Button("DoubleMoney", victory.transform, gameManager.gameObject, "MoneyDoublerAddMoney");
+        doubler.onClick.AddListener(() => doubler.gameObject.SetActive(false));
         MenuParts.Loader("VictoryToShop", 1, victory.transform);
         MenuParts.Loader("VictoryToDays", 2, victory.transform);
         gameManager.victory = victory;

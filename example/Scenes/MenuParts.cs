@@ -44,9 +44,11 @@ static class MenuParts
     /// <summary>
     /// Adds a Button to the object, its onClick sending the method to the target.
     /// </summary>
-    public static void OnClick(GameObject button, GameObject target, string method, object argument = null)
+    public static Button OnClick(GameObject button, GameObject target, string method, object argument = null)
     {
-        button.AddComponent<Button>().onClick.AddListener(() => target.SendMessage(method, argument, SendMessageOptions.RequireReceiver));
+        Button added = button.AddComponent<Button>();
+        added.onClick.AddListener(() => target.SendMessage(method, argument, SendMessageOptions.RequireReceiver));
+        return added;
     }
 
     /// <summary>
@@ -60,10 +62,12 @@ static class MenuParts
     /// <summary>
     /// The slot machine: three reels that symbols slide down (the five symbol prefabs in the
     /// order SlotMachineMano reads them: fang, present, attachment, ducks, tooth), the duck
-    /// counter with its pop animation, and Slot777Mano with its prize popups. Its root is named
-    /// SlotMachine; the day select's leaves masterInWeapons empty (it rolls no attachments).
+    /// counter with its pop animation, and Slot777Mano with its prize popups, each closed by its
+    /// button (FangsWinPopUpClose, ...), which also shows the purse where there is one. Its root is
+    /// named SlotMachine; the day select's leaves masterInWeapons and the purse empty (it rolls
+    /// no attachments and shows no purse).
     /// </summary>
-    public static SlotMachineMano SlotMachine(Transform parent, bool active, bool daySelect, UISFX sounds, Money money, MasterInWeapons masterInWeapons)
+    public static SlotMachineMano SlotMachine(Transform parent, bool active, bool daySelect, UISFX sounds, Money money, MasterInWeapons masterInWeapons, MoneyPurchaseText purse)
     {
         SlotMachineMano machine = Build.Add<SlotMachineMano>("SlotMachine", parent, null, active);
         Transform root = machine.transform;
@@ -126,6 +130,12 @@ static class MenuParts
         prizes.presentPopUp = PopUp("PresentWinPopUp", root);
         prizes.presentText = Build.Text("PresentWinText", prizes.presentPopUp.transform);
         prizes.nepakankaPopUp = PopUp("NotEnoughDucksPopUp", root);
+        foreach (GameObject popUp in new[] { prizes.fangsPopUp, prizes.toothPopUp, prizes.ducksPopUp, prizes.weaponModPopUp, prizes.presentPopUp })
+        {
+            Button close = Build.Add<Button>(popUp.name + "Close", popUp.transform);
+            close.onClick.AddListener(() => popUp.SetActive(false));
+            if (purse != null) close.onClick.AddListener(purse.UpdateText);
+        }
 
         OnClick(Build.Obj("Spin", root), machine.gameObject, "StartSpin");
         return machine;

@@ -13,7 +13,7 @@ public static class SelectDayScene
     {
         UISFX sounds = MenuParts.Sounds();
         Money money = Make.Add<Money>("Money");
-        MenuParts.SlotMachine(null, true, true, sounds, money, null);
+        MenuParts.SlotMachine(null, true, true, sounds, money, null, null);
 
         OneTimerManager offer = Make.Add<OneTimerManager>("OneTimerManager");
         Transform root = offer.transform;

@@ -11,58 +11,16 @@ using Make = Build;
 /// </summary>
 public static class WeaponSelectScene
 {
-    enum Kind { Gun, Melee, Explosive }
-
-    class Weapon
-    {
-        public int id;
-        public string name;
-        public Kind kind;
-        public bool locked;
-        public string[] mods;
-        public string ownedMods;
-        public int[,] levels;
-
-        public Weapon(int id, string name, Kind kind, bool locked, string mods, string ownedMods, int[,] levels)
-        {
-            this.id = id;
-            this.name = name;
-            this.kind = kind;
-            this.locked = locked;
-            this.mods = mods == null ? null : mods.Split(',');
-            this.ownedMods = ownedMods;
-            this.levels = levels;
-        }
-    }
-
-    // The weapons on sale. The id is the weapon's number everywhere: scroll entry, slots, saves
-    // and the day's ManoWeaponScript.weaponId, so it falls in its kind's range as the day's code
-    // reads it (1-4 pistols, 5-11 rifles, 12-15 shotguns, 20-23 bombs, 24-48 melee, with 26 a
-    // hit weapon). Weapon 5 is the one shown when the scene opens (MENIUWEAPON starts on it).
-    // Mods are the attachments A to D, and the owned ones come with the weapon. One row a level:
-    // its price in teeth and fangs (level 1: buying it; level n: the upgrade to n), then damage,
-    // accuracy (explosives: radius), clip size (explosives: amount) and fire rate (melee: attack
-    // speed).
-    static readonly Weapon[] Weapons =
-    {
-        new Weapon(1, "Pistol", Kind.Gun, false, "RedDot,Grip,Laser,LongMag", "AD", new int[,] {
-            { 0, 0, 8, 4, 10, 5 }, { 20, 0, 10, 4, 10, 5 }, { 30, 0, 12, 5, 12, 5 }, { 40, 0, 14, 5, 12, 6 }, { 50, 0, 16, 6, 14, 6 } }),
-        new Weapon(5, "Rifle", Kind.Gun, true, "Scope,Grip,Laser,Drum", "", new int[,] {
-            { 60, 0, 9, 5, 10, 6 }, { 40, 0, 14, 5, 12, 6 }, { 60, 0, 20, 6, 14, 7 }, { 80, 0, 30, 6, 16, 7 }, { 100, 0, 60, 7, 20, 8 } }),
-        new Weapon(12, "Shotgun", Kind.Gun, true, null, "", new int[,] {
-            { 150, 0, 24, 3, 6, 2 }, { 60, 0, 28, 3, 6, 2 }, { 80, 0, 32, 4, 8, 3 }, { 100, 0, 40, 4, 8, 3 }, { 120, 0, 50, 5, 10, 3 } }),
-        new Weapon(20, "Grenade", Kind.Explosive, true, null, "", new int[,] {
-            { 80, 0, 60, 3, 2, 0 }, { 50, 0, 70, 3, 2, 0 }, { 70, 0, 80, 4, 3, 0 }, { 90, 0, 90, 4, 3, 0 }, { 120, 0, 100, 5, 4, 0 } }),
-        new Weapon(26, "Bat", Kind.Melee, true, null, "", new int[,] {
-            { 0, 5, 30, 0, 0, 4 }, { 0, 2, 40, 0, 0, 4 }, { 0, 3, 50, 0, 0, 5 }, { 0, 4, 70, 0, 0, 5 }, { 0, 5, 100, 0, 0, 6 } }),
-    };
+    // The weapons on sale: all of Arsenal's but the fists. Weapon 5 is the one shown when the
+    // scene opens (MENIUWEAPON starts on it).
+    static readonly Arsenal.Weapon[] Weapons = System.Array.FindAll(Arsenal.Weapons, weapon => weapon.levels != null);
 
     const int ShownWeapon = 5;
     const int StartWeapon = 1;
 
     // The menu reads its weapon arrays at id - 1 (MENIUWEAPON.Weapons, the slots' models,
     // MasterInWeapons.WINFO), so they run to the highest id.
-    const int IdCount = 26;
+    const int IdCount = 48;
 
     // Loadout slots 1 to 8: locked or not, and a locked slot's price in teeth and fangs. Slot 1
     // starts with the pistol (StartWeapon).
@@ -76,11 +34,14 @@ public static class WeaponSelectScene
     static readonly Color Light = new Color(1f, 0.85f, 0.2f);
     static readonly Color Dark = new Color(0.35f, 0.35f, 0.35f);
 
+    // The purse on screen: the buttons that spend money also show the balance (UpdateText).
+    static MoneyPurchaseText moneyText;
+
     public static void Build()
     {
         UISFX sounds = MenuParts.Sounds();
         Money money = Make.Add<Money>("Money");
-        MoneyPurchaseText moneyText = Make.Add<MoneyPurchaseText>("MoneyText");
+        moneyText = Make.Add<MoneyPurchaseText>("MoneyText");
         moneyText.money = money;
         moneyText.Tooth = Make.Text("TeethText", moneyText.transform);
         moneyText.Fangs = Make.Text("FangsText", moneyText.transform);
@@ -112,9 +73,9 @@ public static class WeaponSelectScene
         menu.melee = Make.Obj("MeleeList", weaponsPanel);
         menu.other = Make.Obj("OtherList", weaponsPanel);
         WeaponInScrool[] entries = new WeaponInScrool[IdCount];
-        foreach (Weapon weapon in Weapons)
+        foreach (Arsenal.Weapon weapon in Weapons)
         {
-            GameObject list = weapon.kind == Kind.Gun ? menu.guns : weapon.kind == Kind.Melee ? menu.melee : menu.other;
+            GameObject list = weapon.Gun ? menu.guns : weapon.Melee ? menu.melee : menu.other;
             entries[weapon.id - 1] = ScrollEntry(weapon, list.transform, master, shown.gameObject);
         }
         WeaponScrollAwakeDisabler disabler = Make.Add<WeaponScrollAwakeDisabler>("ScrollAwakeDisabler", weaponsPanel);
@@ -124,7 +85,7 @@ public static class WeaponSelectScene
         Transform models = Make.Obj("WeaponModels").transform;
         master.WINFO = new WeaponINFO[IdCount];
         shown.Weapons = new GameObject[IdCount];
-        foreach (Weapon weapon in Weapons)
+        foreach (Arsenal.Weapon weapon in Weapons)
         {
             WeaponINFO info = WeaponModel(weapon, models, entries[weapon.id - 1], master, mods, buy);
             master.WINFO[weapon.id - 1] = info;
@@ -136,7 +97,7 @@ public static class WeaponSelectScene
 
         menu.upgrades = UpgradesPanel(money);
         menu.statistics = StatisticsPanel();
-        menu.Slots777 = MenuParts.SlotMachine(null, false, false, sounds, money, master).gameObject;
+        menu.Slots777 = MenuParts.SlotMachine(null, false, false, sounds, money, master, moneyText).gameObject;
         menu.Shop = Make.Obj("CoinShop", null, null, false);
         Tabs(menu);
 
@@ -247,7 +208,7 @@ public static class WeaponSelectScene
         buy.popupNameSingle = Make.Text("BuyPopUpTitle", buy.popupSingle.transform);
         buy.popupPriceToothSingle = Make.Text("BuyPopUpTeeth", buy.popupSingle.transform);
         buy.popupPriceFangsSingle = Make.Text("BuyPopUpFangs", buy.popupSingle.transform);
-        MenuParts.OnClick(Make.Obj("BuyYes", buy.popupSingle.transform), buy.gameObject, "PopUpYes");
+        MenuParts.OnClick(Make.Obj("BuyYes", buy.popupSingle.transform), buy.gameObject, "PopUpYes").onClick.AddListener(moneyText.UpdateText);
         MenuParts.OnClick(Make.Obj("BuyNo", buy.popupSingle.transform), buy.gameObject, "PopUpNo");
         return buy;
     }
@@ -256,7 +217,7 @@ public static class WeaponSelectScene
     /// A weapon's entry in its scroll list (RifleEntry, ...): its lock sign and level, and a tap
     /// that shows the weapon.
     /// </summary>
-    static WeaponInScrool ScrollEntry(Weapon weapon, Transform list, MasterInWeapons master, GameObject shown)
+    static WeaponInScrool ScrollEntry(Arsenal.Weapon weapon, Transform list, MasterInWeapons master, GameObject shown)
     {
         WeaponInScrool entry = Make.Add<WeaponInScrool>(weapon.name + "Entry", list);
         entry.numeris = weapon.id;
@@ -271,49 +232,23 @@ public static class WeaponSelectScene
 
     /// <summary>
     /// The weapon shown in the shop (WeaponINFO on an object named after it, hidden but for the
-    /// first one shown), its five levels as WeaponObject and its attachment models
+    /// first one shown), its five levels from Arsenal and its attachment models
     /// (PistolRedDot, ...), hidden until toggled on.
     /// </summary>
-    static WeaponINFO WeaponModel(Weapon weapon, Transform parent, WeaponInScrool entry, MasterInWeapons master, MODSMAIN mods, BuyAndUpgrade buy)
+    static WeaponINFO WeaponModel(Arsenal.Weapon weapon, Transform parent, WeaponInScrool entry, MasterInWeapons master, MODSMAIN mods, BuyAndUpgrade buy)
     {
         WeaponINFO info = Make.Add<WeaponINFO>(weapon.name, parent, null, weapon.id == ShownWeapon);
         info.Name = weapon.name;
         info.Id = weapon.id;
-        info.Melee = weapon.kind == Kind.Melee;
-        info.Explosion = weapon.kind == Kind.Explosive;
+        info.Melee = weapon.Melee;
+        info.Explosion = weapon.Explosive;
         info.locked = weapon.locked;
         info.weaponinscrool = entry;
         info.MasterInWeapons = master;
         info.modscript = mods;
         info.buyandupgrade = buy;
 
-        info.weaponObject = new WeaponObject[5];
-        for (int level = 0; level < 5; level++)
-        {
-            WeaponObject data = ScriptableObject.CreateInstance<WeaponObject>();
-            data.name = weapon.name + " level " + (level + 1);
-            data.Teeth = weapon.levels[level, 0];
-            data.Fangs = weapon.levels[level, 1];
-            if (weapon.kind == Kind.Gun)
-            {
-                data.Damage = weapon.levels[level, 2];
-                data.Accuracy = weapon.levels[level, 3];
-                data.ClipSize = weapon.levels[level, 4];
-                data.FireRate = weapon.levels[level, 5];
-            }
-            else if (weapon.kind == Kind.Melee)
-            {
-                data.MeleeDamage = weapon.levels[level, 2];
-                data.AttSpeed = weapon.levels[level, 5];
-            }
-            else
-            {
-                data.explDamage = weapon.levels[level, 2];
-                data.explRadius = weapon.levels[level, 3];
-                data.explAmount = weapon.levels[level, 4];
-            }
-            info.weaponObject[level] = data;
-        }
+        info.weaponObject = Arsenal.Levels(weapon);
 
         if (weapon.mods != null)
         {
@@ -369,13 +304,13 @@ public static class WeaponSelectScene
         purchase.PurchasetextSingle = Make.Text("SlotPopUpTitle", purchase.PopUpSingle.transform);
         purchase.priceOfToothSingle = Make.Text("SlotPopUpTeeth", purchase.PopUpSingle.transform);
         purchase.priceOfFangsSingle = Make.Text("SlotPopUpFangs", purchase.PopUpSingle.transform);
-        MenuParts.OnClick(Make.Obj("SlotYes", purchase.PopUpSingle.transform), purchase.gameObject, "PopUpYes");
+        MenuParts.OnClick(Make.Obj("SlotYes", purchase.PopUpSingle.transform), purchase.gameObject, "PopUpYes").onClick.AddListener(moneyText.UpdateText);
         MenuParts.OnClick(Make.Obj("SlotNo", purchase.PopUpSingle.transform), purchase.gameObject, "PopUpNo");
         purchase.PopUpDouble = MenuParts.PopUp("SlotPopUpDouble", purchase.transform);
         purchase.PurchasetextDouble = Make.Text("SlotPopUpDoubleTitle", purchase.PopUpDouble.transform);
         purchase.priceOfToothDouble = Make.Text("SlotPopUpDoubleTeeth", purchase.PopUpDouble.transform);
         purchase.priceOfFangsDouble = Make.Text("SlotPopUpDoubleFangs", purchase.PopUpDouble.transform);
-        MenuParts.OnClick(Make.Obj("SlotDoubleYes", purchase.PopUpDouble.transform), purchase.gameObject, "PopUpYes");
+        MenuParts.OnClick(Make.Obj("SlotDoubleYes", purchase.PopUpDouble.transform), purchase.gameObject, "PopUpYes").onClick.AddListener(moneyText.UpdateText);
         MenuParts.OnClick(Make.Obj("SlotDoubleNo", purchase.PopUpDouble.transform), purchase.gameObject, "PopUpNo");
 
         Transform row = Make.Obj("Slots", parent).transform;
@@ -395,7 +330,7 @@ public static class WeaponSelectScene
             slot.name = Make.Text(name + "Name", slot.transform, name);
             slot.level = Make.Text(name + "Level", slot.transform);
             slot.Weapons = new GameObject[IdCount];
-            foreach (Weapon weapon in Weapons)
+            foreach (Arsenal.Weapon weapon in Weapons)
             {
                 slot.Weapons[weapon.id - 1] = Make.Obj(name + weapon.name, slot.transform, null, false);
             }
@@ -433,13 +368,13 @@ public static class WeaponSelectScene
         tab.popupSingle = MenuParts.PopUp("UpgradePopUp", root);
         tab.popupNameSingle = Make.Text("UpgradePopUpTitle", tab.popupSingle.transform);
         tab.popupPriceToothSingle = Make.Text("UpgradePopUpTeeth", tab.popupSingle.transform);
-        MenuParts.OnClick(Make.Obj("UpgradeYes", tab.popupSingle.transform), tab.gameObject, "Purchase");
+        MenuParts.OnClick(Make.Obj("UpgradeYes", tab.popupSingle.transform), tab.gameObject, "Purchase").onClick.AddListener(moneyText.UpdateText);
         MenuParts.OnClick(Make.Obj("UpgradeNo", tab.popupSingle.transform), tab.gameObject, "PopUpExit");
         tab.popupDouble = MenuParts.PopUp("UpgradePopUpDouble", root);
         tab.popupNameDouble = Make.Text("UpgradePopUpDoubleTitle", tab.popupDouble.transform);
         tab.popupPriceToothDouble = Make.Text("UpgradePopUpDoubleTeeth", tab.popupDouble.transform);
         tab.popupPriceFangsDouble = Make.Text("UpgradePopUpDoubleFangs", tab.popupDouble.transform);
-        MenuParts.OnClick(Make.Obj("UpgradeDoubleYes", tab.popupDouble.transform), tab.gameObject, "Purchase");
+        MenuParts.OnClick(Make.Obj("UpgradeDoubleYes", tab.popupDouble.transform), tab.gameObject, "Purchase").onClick.AddListener(moneyText.UpdateText);
         MenuParts.OnClick(Make.Obj("UpgradeDoubleNo", tab.popupDouble.transform), tab.gameObject, "PopUpExit");
 
         tab.Upgrades = new UpgradesTabUpgrades[Upgrades.Length];

@@ -16,6 +16,12 @@ namespace UnityEngine.Events
         {
             listeners.Add(call);
         }
+
+        public void Invoke()
+        {
+            foreach (UnityAction call in listeners.ToArray())
+                call();
+        }
     }
 
     public class UnityEvent<T0>
