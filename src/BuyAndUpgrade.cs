@@ -50,9 +50,8 @@ public class BuyAndUpgrade : MonoBehaviour {
 			PriceToPayTeeth = weaponinfo.priceOfTeeth;
 			buttonname.text = "Buy";
 			LockMain.SetActive(true);
-			// Only single-currency prices are shown. When both prices are nonzero, neither label
-			// branch runs, so the labels keep their previous text and visibility, while PopUpYes
-			// still charges both.
+			// A price in one currency shows that label alone; a price in both shows both, as
+			// PopUpYes charges both.
 			if (PriceToPayFangs == 0) {
 			PriceFangs.gameObject.SetActive(false);
 			PriceTeeth.gameObject.SetActive(true);
@@ -71,6 +70,8 @@ public class BuyAndUpgrade : MonoBehaviour {
 
 				PriceFangs.text = ConvertNumber(PriceToPayFangs);
 				popupPriceFangsSingle.text = ConvertNumber(PriceToPayFangs);
+			} else {
+				ShowBothPrices();
 			}
 		} else if (weaponinfo.level == 1) {
 			Button.SetActive(true);
@@ -94,6 +95,8 @@ public class BuyAndUpgrade : MonoBehaviour {
 				popupPriceFangsSingle.gameObject.SetActive(true);
 				PriceFangs.text = ConvertNumber(PriceToPayFangs);
 				popupPriceFangsSingle.text = ConvertNumber(PriceToPayFangs);
+			} else {
+				ShowBothPrices();
 			}
 		} else if (weaponinfo.level == 2) {
 			Button.SetActive(true);
@@ -117,6 +120,8 @@ public class BuyAndUpgrade : MonoBehaviour {
 				popupPriceFangsSingle.gameObject.SetActive(true);
 				PriceFangs.text = ConvertNumber(PriceToPayFangs);
 				popupPriceFangsSingle.text = ConvertNumber(PriceToPayFangs);
+			} else {
+				ShowBothPrices();
 			}
 		} else if (weaponinfo.level == 3) {
 			Button.SetActive(true);
@@ -140,6 +145,8 @@ public class BuyAndUpgrade : MonoBehaviour {
 				popupPriceFangsSingle.gameObject.SetActive(true);
 				PriceFangs.text = ConvertNumber(PriceToPayFangs);
 				popupPriceFangsSingle.text = ConvertNumber(PriceToPayFangs);
+			} else {
+				ShowBothPrices();
 			}
 		} else if (weaponinfo.level == 4) {
 			Button.SetActive(true);
@@ -165,6 +172,8 @@ public class BuyAndUpgrade : MonoBehaviour {
 				popupPriceFangsSingle.gameObject.SetActive(true);
 				PriceFangs.text = ConvertNumber(PriceToPayFangs);
 				popupPriceFangsSingle.text = ConvertNumber(PriceToPayFangs);
+			} else {
+				ShowBothPrices();
 			}
 		} else if (weaponinfo.level >= 5) {
             Button.SetActive(false);
@@ -172,6 +181,20 @@ public class BuyAndUpgrade : MonoBehaviour {
             PriceFangs.gameObject.SetActive(false);
             PriceTeeth.gameObject.SetActive(false);
 		}            
+	}
+
+	/// <summary>
+	/// A price in both currencies shows both labels.
+	/// </summary>
+	void ShowBothPrices() {
+		PriceFangs.gameObject.SetActive(true);
+		PriceTeeth.gameObject.SetActive(true);
+		popupPriceToothSingle.gameObject.SetActive(true);
+		popupPriceFangsSingle.gameObject.SetActive(true);
+		PriceTeeth.text = ConvertNumber(PriceToPayTeeth);
+		PriceFangs.text = ConvertNumber(PriceToPayFangs);
+		popupPriceToothSingle.text = ConvertNumber(PriceToPayTeeth);
+		popupPriceFangsSingle.text = ConvertNumber(PriceToPayFangs);
 	}
 
 	/// <summary>
@@ -202,8 +225,9 @@ public class BuyAndUpgrade : MonoBehaviour {
 				// offered an upgrade.
 				weaponinfo.Unlock();
 				weaponinfo.locked = false;
-				// Only weapons with attachments move from the locked list to the unlocked list.
-				if (weaponinfo.TuriAttachmentus)
+				// Only weapons with attachments left to unlock move from the locked list to the
+				// unlocked list.
+				if (weaponinfo.TuriAttachmentus && !weaponinfo.fullModed)
 				{
 					MasterInWeapons.UnlockedWeaponsWithAttachments.Add(weaponinfo);
 					MasterInWeapons.LockedWeaponsWithAttachments.Remove(weaponinfo);

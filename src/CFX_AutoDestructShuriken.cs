@@ -20,9 +20,11 @@ public class CFX_AutoDestructShuriken : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             if (!GetComponent<ParticleSystem>().IsAlive(true))
             {
-                // With OnlyDeactivate set, the loop just ends and the object is kept.
+                // With OnlyDeactivate set, the object is only switched off, so a pool can reuse it.
                 if (!OnlyDeactivate)
                     GameObject.Destroy(gameObject);
+                else
+                    gameObject.SetActive(false);
                 break;
             }
         }

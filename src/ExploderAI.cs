@@ -33,6 +33,7 @@ public class ExploderAI : MonoBehaviour {
 
     CameraShake Shake;
     float distance;
+    IEnumerator<float> mainUpdate;
 
     void Awake()
     {
@@ -61,9 +62,15 @@ public class ExploderAI : MonoBehaviour {
         dead = false;
         navMash.enabled = true;
 
-        // The loop exits once dead is set, so each enable starts exactly one chase loop.
-        Timing.RunCoroutine(_MainUpdate());
+        // The loop exits once dead is set, and a disable ends it, so each enable starts exactly
+        // one chase loop.
+        mainUpdate = Timing.RunCoroutine(_MainUpdate());
         GetComponent<Animation>().Play("Exploder Run");
+    }
+
+    void OnDisable()
+    {
+        Timing.KillCoroutines(mainUpdate);
     }
 
     IEnumerator<float> _MainUpdate()

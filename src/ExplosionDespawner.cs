@@ -20,10 +20,11 @@ public class ExplosionDespawner : MonoBehaviour
 		while(true){
 			yield return Timing.WaitForSeconds(0.5f);
 
-			// With OnlyDeactivate set nothing happens here and the object stays active; either way
-			// the loop exits after the first dead check.
+			// With OnlyDeactivate set the object is only switched off, so a pool can reuse it; either
+			// way the loop exits after the first dead check.
 			if(GetComponent<ParticleSystem>().IsAlive() == false){
 				if(OnlyDeactivate==true){
+					gameObject.SetActive(false);
 				}else{
 				Destroy(gameObject);
 				}

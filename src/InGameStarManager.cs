@@ -397,11 +397,12 @@ public class InGameStarManager : MonoBehaviour {
         gameManager.GameOver();
     }
     /// <summary>
-    /// Adds this run's shots to the saved lifetime total when the object is disabled.
+    /// Adds this run's shots to the saved lifetime total when the object is disabled, each shot once.
     /// </summary>
     void OnDisable()
     {
         totalBullets += bulletsShot;
+        bulletsShot = 0;
         SaveLoadManager.SaveInt(totalBullets, "TotalBullets");
     }
 

@@ -398,7 +398,7 @@ public class ManoWeaponScript : MonoBehaviour {
 		//ReloadSound script
 
 	
-		if (Slot == 0) {
+		if (Slot == 0 && ReloadSoundM != null) {
 			ReloadSoundM.Volume = Volume;
 			ReloadSoundM.ticket1 = ReloadClip1Ticket;
 			ReloadSoundM.ticket2 = ReloadClip2Ticket;
@@ -407,6 +407,11 @@ public class ManoWeaponScript : MonoBehaviour {
 			gameObject.SetActive (false);
 		}
 		inGameStarManager = GameObject.FindGameObjectWithTag ("StarManager").GetComponent<InGameStarManager> ();
+		// The weapon in hand from the start ran OnEnable before the stats above were set, so it
+		// hands its damage, rounds and speed on again.
+		if (Slot == 0) {
+			OnEnable ();
+		}
 	}
 
 	void OnEnable(){
@@ -515,6 +520,10 @@ public class ManoWeaponScript : MonoBehaviour {
 					Vector3 direction = bulletOutTransform.transform.forward + randomAccuracyVector;
 
 					GameObject bullet = GetPooledObject ();
+					// An empty pool that may not grow gives no bullet.
+					if (bullet == null) {
+						break;
+					}
 					bullet.transform.position = bulletOutTransform.position;
 					bullet.transform.rotation = bulletOutTransform.rotation;
 					bullet.transform.forward = direction;
@@ -579,9 +588,11 @@ public class ManoWeaponScript : MonoBehaviour {
 					}
 
 					GameObject bullet = GetPooledObject ();
-					bullet.transform.position = BombSpawnPos.position;
-					bullet.transform.rotation = BombSpawnPos.rotation;
-					bullet.SetActive (true);
+					if (bullet != null) {
+						bullet.transform.position = BombSpawnPos.position;
+						bullet.transform.rotation = BombSpawnPos.rotation;
+						bullet.SetActive (true);
+					}
 
 					FireRateCountDown = Time.fixedTime;
 					inGameStarManager.BombUsedStarTracking ();

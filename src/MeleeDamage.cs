@@ -186,7 +186,7 @@ public class MeleeDamage : MonoBehaviour {
 					audioMana.PlayFxV(MetalsoundTicket, 0.75f);
 				}				
 			}			
-		}else if(HarmPlant && other.CompareTag("ZombieEat") || other.CompareTag("Uzimtas")){
+		}else if(HarmPlant && (other.CompareTag("ZombieEat") || other.CompareTag("Uzimtas"))){
 			other.SendMessage("TakeDamagePlantsW", Damage, SendMessageOptions.DontRequireReceiver);
 		}
 	}

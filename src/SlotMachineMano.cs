@@ -504,8 +504,9 @@ public class SlotMachineMano : MonoBehaviour
                         random = Random.Range(0, numberOfSym);
 
                         // In day mode a losing third reel turns symbols 1 and 2 into 0 and 4, so
-                        // only fang, ducks and tooth appear there. The two random earlier reels
-                        // can still match it by chance, which announces a win that was not rolled.
+                        // only fang, ducks and tooth appear there. Where the two random earlier
+                        // reels match, it shows another symbol, so no win that was not rolled is
+                        // announced.
                         if(DaySelect)
                         {
                             if (random == 1)
@@ -516,6 +517,11 @@ public class SlotMachineMano : MonoBehaviour
                             {
                                 random = 4;
                             }
+                        }
+
+                        if (cast1 == cast2 && random == cast1)
+                        {
+                            random = random == 4 ? 3 : 4;
                         }
 
                         cast3 = random;

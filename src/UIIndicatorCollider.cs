@@ -13,11 +13,17 @@ public class UIIndicatorCollider : MonoBehaviour
     public LayerMask layer;
     public Renderer render;
     public UIPlantDirectionIndicator uiIndicator;
+    IEnumerator<float> visibility;
 
     void OnEnable()
     {
-        // The coroutine is started again on every enable and is not stored.
-        Timing.RunCoroutine(_Visibility());
+        // The coroutine is started again on every enable and ended on every disable.
+        visibility = Timing.RunCoroutine(_Visibility());
+    }
+
+    void OnDisable()
+    {
+        Timing.KillCoroutines(visibility);
     }
 
     void OnDrawGizmos()

@@ -384,8 +384,9 @@ public class UpgradesManager : MonoBehaviour
             explResistance = 1f;
         }
 
-        // There is no reset branch, so repairedFenceHP keeps any value left over from an earlier
-        // scene. Level 1 only turns on the fixer and leaves the HP unchanged.
+        // The HP starts from the base of 100 in each scene. Level 1 only turns on the fixer and
+        // leaves the HP at that base.
+        repairedFenceHP = 100f;
         if (SaveLoadManager.Exists("CraftsmanUpgrade"))
         {
             crafstmanLvl = SaveLoadManager.LoadInt("CraftsmanUpgrade");

@@ -11,11 +11,11 @@ public class WeaponChooser : MonoBehaviour {
 	
 	/// <summary>
 	/// Runs in Awake so slot numbers and saved upgrades are set before WeaponMainScript uses them;
-	/// requires a "WeaponBox"-tagged object.
+	/// reads the kept WeaponBox, or else a "WeaponBox"-tagged object.
 	/// </summary>
 	void Awake () {
 
-		Weaponboxe = GameObject.FindGameObjectWithTag("WeaponBox");
+		Weaponboxe = WeaponBox.WeaponBoxe != null ? WeaponBox.WeaponBoxe.gameObject : GameObject.FindGameObjectWithTag("WeaponBox");
 		WeaponBoxee = Weaponboxe.GetComponent<WeaponBox>();
 
 		foreach (ManoWeaponScript Go in WeaponsToChoose) { 

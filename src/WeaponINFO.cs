@@ -465,10 +465,10 @@ public class WeaponINFO : MonoBehaviour
         if (weaponinscrool.locked == true) {
             Unlock();
             locked = false;
-            if (TuriAttachmentus == true)
+            if (TuriAttachmentus == true && !fullModed)
             {
-                // An unlocked weapon with attachments moves from the locked list to the unlocked
-                // list.
+                // An unlocked weapon with attachments left to unlock moves from the locked list to
+                // the unlocked list.
                 MasterInWeapons.UnlockedWeaponsWithAttachments.Add(this);
                 MasterInWeapons.LockedWeaponsWithAttachments.Remove(this);
             }

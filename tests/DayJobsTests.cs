@@ -49,6 +49,16 @@ public class DayJobsTests : HostFixture
         return Find<PlayerHealth>("Player");
     }
 
+    /// <summary>
+    /// Before the day's first frame, puts the slotted weapon in hand in place of the fists, as a
+    /// scene that starts with it in slot 0.
+    /// </summary>
+    static void InHandFromTheStart(string weapon)
+    {
+        Host.FindAny("Fists").SetActive(false);
+        Any<ManoWeaponScript>(weapon).Slot = 0;
+    }
+
     [Fact]
     public void Job10_StartADay_TheSavedDaySetsWeatherCropsWavesTasksEnemiesUpgradesAndSettings()
     {
@@ -125,6 +135,10 @@ public class DayJobsTests : HostFixture
         Assert.False(Active("WatermelonsFence"));
         Play("wait 5");
         Assert.False(Active("Watermelons1") && Active("Watermelons2") && Active("Watermelons3"));
+
+        // A crop indicator switched off leaves its arrow alone.
+        Play("active CornsFenceArrow true", "active CornsIndicator false", "wait 4.1");
+        Assert.True(Active("CornsFenceArrow"));
     }
 
     [Fact]
@@ -177,6 +191,13 @@ public class DayJobsTests : HostFixture
         Assert.Equal(4, manager.killedEnemies);
         Play("wait 2");
         Assert.Equal("WeaponAmmo (active): 1 / 2", Play("show WeaponAmmo").Trim());
+
+        // A gun in hand from the start shows its level's rounds before its first shot.
+        Restart();
+        StartDay(1, 1);
+        InHandFromTheStart("Pistol");
+        Play("wait 1");
+        Assert.Equal("WeaponAmmo (active): 10 / 3", Play("show WeaponAmmo").Trim());
     }
 
     // A roll that drops ammo, a health pack and a shield among day 1's enemies.
@@ -454,6 +475,11 @@ public class DayJobsTests : HostFixture
         playerHealth = Player().currentHealth;
         Play("wait 1");
         Assert.Equal(playerHealth - 7f, Player().currentHealth);
+        // The gas blast is switched off once its particles are gone.
+        GameObject gasBlast = Host.FindAny("GasBlast(Clone)");
+        Assert.True(gasBlast.activeSelf);
+        Play("wait 5");
+        Assert.False(gasBlast.activeSelf);
     }
 
     [Fact]
@@ -558,6 +584,13 @@ public class DayJobsTests : HostFixture
         Swing(40f);
         Play("key LeftAlt down", "key LeftAlt up", "wait 1");
         Swing(60f);
+
+        // A melee weapon in hand from the start hands its level's damage to its blade.
+        Restart();
+        StartDay(0, 26);
+        InHandFromTheStart("Bat");
+        Play("wait 1");
+        Assert.Equal(60f, Any<MeleeDamage>("BatBlade").Damage);
     }
 
     /// <summary>

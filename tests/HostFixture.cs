@@ -41,6 +41,7 @@ public abstract class HostFixture : IDisposable
     /// </summary>
     protected void Restart()
     {
+        Assert.Equal(0, Host.ExceptionCount);
         Host.Quit();
         Host.Reset(saveFolder);
         UnityEngine.Random.InitState(1);

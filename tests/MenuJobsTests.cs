@@ -135,6 +135,13 @@ public class MenuJobsTests : HostFixture
         Assert.False(Shown("WeaponLock"));
         Assert.Equal("2", TextOf("FangsText"));
 
+        // A price in teeth and fangs shows both, not the chainsaw's fangs alone.
+        Get<WeaponINFO>("Shotgun").weaponObject[0].Fangs = 1;
+        Play("tap MENIUWEAPON WeaponAppear 12");
+        Assert.True(Shown("PriceTeeth") && Shown("PriceFangs"));
+        Assert.Equal("150", TextOf("PriceTeeth"));
+        Assert.Equal("1", TextOf("PriceFangs"));
+
         Restart();
         Play("load 0", "load 1");
         Assert.Equal("Level 2", TextOf("WeaponLevel"));
@@ -284,6 +291,15 @@ public class MenuJobsTests : HostFixture
         Spin(2);
         Assert.True(Shown("NotEnoughDucksPopUp"));
         Assert.Equal("0", TextOf("DucksCount"));
+
+        // Seed 140 rolls no prize: the reels never line up three of a kind, and nothing is granted.
+        Restart();
+        SaveLoadManager.SaveInt(1, "Ducks");
+        Play("load 0", "load 1", "tap WeaponMeniu Slots777Machine");
+        int teeth = Purse().Teeths;
+        Spin(140);
+        Assert.Equal(2, Reels().Distinct().Count());
+        Assert.Equal(teeth, Purse().Teeths);
     }
 
     [Fact]

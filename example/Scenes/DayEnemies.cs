@@ -23,9 +23,11 @@ public static partial class DayScene
         blast.AddComponent<ExplosionDespawner>();
         Host.MakePrefab(blast);
 
-        // An exploder's blast leaves a cloud of poisonous gas that pulses five times.
+        // An exploder's blast leaves a cloud of poisonous gas that pulses five times, then is
+        // switched off once its particles (5 s) are gone.
         GameObject gasBlast = Make.Obj("GasBlast");
         gasBlast.AddComponent<ExplosionDespawner>().OnlyDeactivate = true;
+        gasBlast.GetComponent<ParticleSystem>().duration = 5f;
         GameObject gas = Make.Obj("PoisonGas", gasBlast.transform);
         Sphere(gas, Vector3.zero, 2.5f, true).enabled = false;
         gas.AddComponent<SmokeAreaDamage>();

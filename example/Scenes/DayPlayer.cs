@@ -124,7 +124,11 @@ public static partial class DayScene
             Make.Set(arms, grip + "Right", At(Make.Obj(grip + "Right", grips), 0.2f, 1f, 0.3f + 0.1f * i).transform);
 
             ManoWeaponScript weapon = Weapon(Arsenal.Weapons[i], armsObject.transform, animation, clips);
-            weapon.ReloadSoundM = reloadSound;
+            // Melee weapons never reload, so they have no reload sound script.
+            if (!weapon.Melee)
+            {
+                weapon.ReloadSoundM = reloadSound;
+            }
             if (weapon.weaponId == 0)
             {
                 foreach (MeleeTriggerSenderGloves fist in weapon.GetComponentsInChildren<MeleeTriggerSenderGloves>(true))

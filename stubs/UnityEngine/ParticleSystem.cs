@@ -1,7 +1,7 @@
 // Stand-in for Unity's ParticleSystem: a list of particles that appear at the object's position on
 // Emit and die when their lifetime runs out. Play and Stop only keep the
-// playing flag (there is no emission rate); switching the object off kills the particles. Nothing
-// is drawn.
+// playing flag (there is no emission rate); a system with a duration plays that long from being
+// switched on; switching the object off kills the particles. Nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -16,8 +16,11 @@ namespace UnityEngine
 
         public float startLifetime = 5f;
         public int maxParticles = 1000;
+        // How long it plays once switched on, as a prefab that plays on awake (0: only Play starts it).
+        public float duration;
 
         bool playing;
+        float playedFor;
         readonly List<Particle> particles = new List<Particle>();
 
         public void Play()
@@ -90,6 +93,8 @@ namespace UnityEngine
         void OnEnable()
         {
             Clear();
+            if (duration > 0f) playing = true;
+            playedFor = 0f;
         }
 
         void OnDisable()
@@ -100,6 +105,8 @@ namespace UnityEngine
 
         protected internal override void HostUpdate(float deltaTime)
         {
+            playedFor += deltaTime;
+            if (duration > 0f && playedFor >= duration) playing = false;
             for (int i = particles.Count - 1; i >= 0; i--)
             {
                 Particle particle = particles[i];

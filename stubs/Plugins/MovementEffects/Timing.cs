@@ -29,6 +29,15 @@ namespace MovementEffects
             return coroutine;
         }
 
+        /// <summary>Ends the coroutine that RunCoroutine returned; true if it was running.</summary>
+        public static bool KillCoroutines(IEnumerator<float> coroutine)
+        {
+            Routine r = routines.Find(x => x.body == coroutine && !x.done);
+            if (r == null) return false;
+            r.done = true;
+            return true;
+        }
+
         public static float WaitForSeconds(float waitTime)
         {
             if (float.IsNaN(waitTime)) waitTime = 0f;
