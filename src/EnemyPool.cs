@@ -31,7 +31,7 @@ public class EnemyPool : MonoBehaviour {
             {
                 // The integer Random.Range excludes its max, so every prefab can be picked; the
                 // array must not be empty.
-                GameObject obj = (GameObject)Instantiate(Grunts[Random.Range(0,Grunts.Length)]);
+                GameObject obj = Instantiate(Grunts[Random.Range(0,Grunts.Length)]);
                 // Starts inactive so the getters treat it as free.
                 obj.SetActive(false);
                 obj.transform.parent = gameObject.transform;
@@ -44,7 +44,7 @@ public class EnemyPool : MonoBehaviour {
             pooledExploder = new List<GameObject>();
             for (int i = 0; i < exploderCount; i++)
             {
-                GameObject obj = (GameObject)Instantiate(Exploder[Random.Range(0, Exploder.Length)]);
+                GameObject obj = Instantiate(Exploder[Random.Range(0, Exploder.Length)]);
                 obj.SetActive(false);
                 obj.transform.parent = gameObject.transform;
                 pooledExploder.Add(obj);
@@ -56,7 +56,7 @@ public class EnemyPool : MonoBehaviour {
             pooledTank = new List<GameObject>();
             for (int i = 0; i < tankCount; i++)
             {
-                GameObject obj = (GameObject)Instantiate(Tank[Random.Range(0, Tank.Length)]);
+                GameObject obj = Instantiate(Tank[Random.Range(0, Tank.Length)]);
                 obj.SetActive(false);
                 obj.transform.parent = gameObject.transform;
                 pooledTank.Add(obj);
@@ -77,7 +77,7 @@ public class EnemyPool : MonoBehaviour {
         // Otherwise null is returned, and callers must handle it when willGrow is off.
         if(willGrow)
         {
-            GameObject obj = (GameObject)Instantiate(Grunts[Random.Range(0, Grunts.Length)]);
+            GameObject obj = Instantiate(Grunts[Random.Range(0, Grunts.Length)]);
             obj.transform.parent = gameObject.transform;
             pooledGrunt.Add(obj);
             return obj;
@@ -95,7 +95,7 @@ public class EnemyPool : MonoBehaviour {
         }
         if(willGrow)
         {
-            GameObject obj = (GameObject)Instantiate(Exploder[Random.Range(0, Exploder.Length)]);
+            GameObject obj = Instantiate(Exploder[Random.Range(0, Exploder.Length)]);
             obj.transform.parent = gameObject.transform;
             pooledExploder.Add(obj);
             return obj;
@@ -114,7 +114,7 @@ public class EnemyPool : MonoBehaviour {
         }
         if (willGrow)
         {
-            GameObject obj = (GameObject)Instantiate(Tank[Random.Range(0, Tank.Length)]);
+            GameObject obj = Instantiate(Tank[Random.Range(0, Tank.Length)]);
             obj.transform.parent = gameObject.transform;
             pooledTank.Add(obj);
             return obj;

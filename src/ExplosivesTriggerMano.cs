@@ -33,7 +33,7 @@ public class ExplosivesTriggerMano : MonoBehaviour {
 	
 	
 	void Explode(){
-		GameObject bombexpl = Instantiate(Effect, transform.position, Quaternion.Euler(90, 0 , 0)) as GameObject; 
+		GameObject bombexpl = Instantiate(Effect, transform.position, Quaternion.Euler(90, 0 , 0)); 
 		// The effect instance removes itself after effecttime seconds, independently of this
 		// object.
 		Destroy(bombexpl, effecttime);

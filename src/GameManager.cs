@@ -374,8 +374,7 @@ public class GameManager : MonoBehaviour
 
             if(whichLevel == 0)
             {
-                bool tutorialDone = true;
-                SaveLoadManager.SaveBool(tutorialDone, "TutorialDone");
+                SaveLoadManager.SaveBool(true, "TutorialDone");
                 tutorialIsDone = true;
             }
 

@@ -354,7 +354,7 @@ public class ManoWeaponScript : MonoBehaviour {
 			if (Gun) {
 				pooledBullets = new List<GameObject> ();
 				for (int i = 0; i < pooledAmount; i++) {
-					GameObject bul = Instantiate (bullet) as GameObject;
+					GameObject bul = Instantiate (bullet);
 					bul.SetActive (false);
 					bul.transform.parent = Pool;
 					pooledBullets.Add (bul);
@@ -363,7 +363,7 @@ public class ManoWeaponScript : MonoBehaviour {
 			if (Other) {
 				pooledBullets = new List<GameObject> ();
 				for (int i = 0; i < pooledAmount; i++) {
-					GameObject bom = Instantiate (Bomb) as GameObject;
+					GameObject bom = Instantiate (Bomb);
 					bom.SetActive (false);
 					bom.transform.parent = Pool;
 					pooledBullets.Add (bom);
@@ -373,8 +373,7 @@ public class ManoWeaponScript : MonoBehaviour {
 		if (Muzzle != null) {
 			// The muzzle prefab is swapped for a single scene instance, which every shot then
 			// moves and reactivates.
-			GameObject bul = Instantiate (Muzzle) as GameObject;
-			Muzzle = bul;
+			Muzzle = Instantiate (Muzzle);
 			Muzzle.SetActive (false);
 			Muzzle.transform.parent = Pool;
 		}
@@ -547,7 +546,7 @@ public class ManoWeaponScript : MonoBehaviour {
 
 				if (ThrowShell && lowsettings.Shells) {
 					if (WhenToThrow == 0) {
-						GameObject shellPart = (GameObject)Instantiate (Shell, ShellOutPos.position, ShellOutPos.rotation);
+						GameObject shellPart = Instantiate (Shell, ShellOutPos.position, ShellOutPos.rotation);
 						Destroy (shellPart.gameObject, 2f);
 					}else{
 						Invoke ("ShellEjact", WhenToThrow);
@@ -604,7 +603,7 @@ public class ManoWeaponScript : MonoBehaviour {
 	}
 
 	void ShellEjact(){
-		GameObject shellPart = (GameObject)Instantiate (Shell, ShellOutPos.position, ShellOutPos.rotation);
+		GameObject shellPart = Instantiate (Shell, ShellOutPos.position, ShellOutPos.rotation);
 		Destroy (shellPart.gameObject, 2f);
 	}
 
@@ -669,12 +668,12 @@ public class ManoWeaponScript : MonoBehaviour {
 			if (Gun) {
 				// A newly grown object is left active, unlike the prewarmed ones, so the caller's
 				// SetActive(true) has no effect on it.
-				GameObject bul = Instantiate (bullet) as GameObject;
+				GameObject bul = Instantiate (bullet);
 				bul.transform.parent = Pool;
 				pooledBullets.Add (bul);
 				return bul;
 			} else if (Other) {
-				GameObject bom = Instantiate (Bomb) as GameObject;
+				GameObject bom = Instantiate (Bomb);
 				bom.transform.parent = Pool;
 				pooledBullets.Add (bom);
 				return bom;

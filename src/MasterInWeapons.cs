@@ -176,16 +176,12 @@ public class MasterInWeapons : MonoBehaviour
         {
             // Random.Range with int bounds excludes the maximum, so rn is always a valid index.
             int rn = Random.Range(0, UnlockedWeaponsWithAttachments.Count);
-            var attachmentrand = UnlockedWeaponsWithAttachments[rn].UnlockRandomMod();
-
-            return attachmentrand;
+            return UnlockedWeaponsWithAttachments[rn].UnlockRandomMod();
 
         }
         else
         {
-            var attachmentrand2 = UnlockRandomAttachmentFromNotBoughtWeaponYet();
-
-            return attachmentrand2;
+            return UnlockRandomAttachmentFromNotBoughtWeaponYet();
         }
 
        
@@ -195,9 +191,7 @@ public class MasterInWeapons : MonoBehaviour
         if (LockedWeaponsWithAttachments.Count != 0)
         {
             int rn = Random.Range(0, LockedWeaponsWithAttachments.Count);
-            var rns=LockedWeaponsWithAttachments[rn].UnlockRandomModWeaponLocked();
-
-            return rns;
+            return LockedWeaponsWithAttachments[rn].UnlockRandomModWeaponLocked();
 
         }
         else
@@ -215,14 +209,12 @@ public class MasterInWeapons : MonoBehaviour
         if (UnlockedWeaponNotMaxLvl.Count != 0)
         {
             int rn = Random.Range(0, UnlockedWeaponNotMaxLvl.Count);
-             string gunrand=UnlockedWeaponNotMaxLvl[rn].UpgradeWeaponFromSlots();
-            return gunrand;
+            return UnlockedWeaponNotMaxLvl[rn].UpgradeWeaponFromSlots();
 
         }
         else
         {
-            string gunrand2 = UpgradeRandomLockedWeapon();
-            return gunrand2;
+            return UpgradeRandomLockedWeapon();
         }
 
     }
@@ -232,9 +224,7 @@ public class MasterInWeapons : MonoBehaviour
         if (LockedWeapon.Count != 0)
         {
             int rn = Random.Range(0, LockedWeapon.Count);
-            string gunrandRES = LockedWeapon[rn].UpgradeWeaponFromSlots();
-
-            return gunrandRES;
+            return LockedWeapon[rn].UpgradeWeaponFromSlots();
 
         }
         else

@@ -83,7 +83,7 @@ public class MeleeDamage : MonoBehaviour {
 
 			// Assumes the pool returns a non-null object; an exhausted pool that returns null
 			// would throw here.
-			GameObject particleEffect = (GameObject)BloodeffectPoolScript.GetPooledObject();
+			GameObject particleEffect = BloodeffectPoolScript.GetPooledObject();
 			particleEffect.transform.position = effectPlace.position;
 			particleEffect.transform.rotation = effectPlace.rotation;
 			particleEffect.SetActive(true);
@@ -120,7 +120,7 @@ public class MeleeDamage : MonoBehaviour {
 				}else{
 					other.SendMessage("TakeDamageTvorosNoAnim", Damage, SendMessageOptions.DontRequireReceiver);
 				}
-			GameObject particleEffect = (GameObject)WoodeffectPoolScript.GetPooledObject();
+			GameObject particleEffect = WoodeffectPoolScript.GetPooledObject();
 			particleEffect.transform.position = effectPlace.position;
 			particleEffect.transform.rotation = effectPlace.rotation;
 			particleEffect.SetActive(true);
@@ -145,7 +145,7 @@ public class MeleeDamage : MonoBehaviour {
 			}
 		}else if(other.CompareTag("Wood")){
 			if(woodEf==true){
-			GameObject particleEffect = (GameObject)WoodeffectPoolScript.GetPooledObject();
+			GameObject particleEffect = WoodeffectPoolScript.GetPooledObject();
 			particleEffect.transform.position = effectPlace.position;
 			particleEffect.transform.rotation = effectPlace.rotation;
 			particleEffect.SetActive(true);
@@ -159,7 +159,7 @@ public class MeleeDamage : MonoBehaviour {
 
 		}else if(other.CompareTag("Sienas")){
 			if(sienasEf==true){
-			GameObject particleEffect = (GameObject)SienaseffectPoolScript.GetPooledObject();
+			GameObject particleEffect = SienaseffectPoolScript.GetPooledObject();
 			particleEffect.transform.position = effectPlace.position;
 			particleEffect.transform.rotation = effectPlace.rotation;
 			particleEffect.SetActive(true);
@@ -175,7 +175,7 @@ public class MeleeDamage : MonoBehaviour {
 
 		}else if(other.CompareTag("Metal")){
 			if(metalEf==true){
-			GameObject particleEffect = (GameObject)MetaleffectPoolScript.GetPooledObject();
+			GameObject particleEffect = MetaleffectPoolScript.GetPooledObject();
 			particleEffect.transform.position = effectPlace.position;
 			particleEffect.transform.rotation = effectPlace.rotation;
 			particleEffect.SetActive(true);

@@ -14,7 +14,7 @@ public class MeleeEffectPool : MonoBehaviour {
 	void Start(){
 		pooledMeleeEffect = new List<GameObject> ();
 		for (int i = 0; i < pooledAmount; i++) {
-			GameObject bul = Instantiate (obijektas) as GameObject;
+			GameObject bul = Instantiate (obijektas);
 			bul.SetActive (false);
 			bul.transform.parent = poolas;
 			pooledMeleeEffect.Add (bul);
@@ -31,7 +31,7 @@ public class MeleeEffectPool : MonoBehaviour {
 			}
 		}
 		//antras collback grazinti nnnaudojamus GameObjectus bet kurius
-		GameObject bul = Instantiate (obijektas) as GameObject;
+		GameObject bul = Instantiate (obijektas);
 		bul.transform.parent = poolas;
 		pooledMeleeEffect.Add (bul);
 		return bul;

@@ -93,7 +93,7 @@ public class PickUpManager : MonoBehaviour
 
     ParticleSystem NewParticle(GameObject prefab)
     {
-        GameObject obj = (GameObject)Instantiate(prefab);
+        GameObject obj = Instantiate(prefab);
         // Starts inactive so it counts as free; the caller activates it where the enemy died.
         obj.SetActive(false);
         return obj.GetComponent<ParticleSystem>();

@@ -87,8 +87,7 @@ public class SetGraphicsInBegining : MonoBehaviour
             if (SaveLoadManager.Exists("AudioSettingsAudioOn"))
             {
                 bool ifAudioIsOn = SaveLoadManager.LoadBool("AudioSettingsAudioOn");
-                float audioVolume = SaveLoadManager.LoadFloat("AudioVolume");
-                AudioListener.volume = audioVolume;
+                AudioListener.volume = SaveLoadManager.LoadFloat("AudioVolume");
                 if (ifAudioIsOn)
                 {
                     AudioListener.pause = false;

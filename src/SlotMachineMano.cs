@@ -322,7 +322,7 @@ public class SlotMachineMano : MonoBehaviour
                 randomSpinResult1 = Random.Range(0, numberOfSym);
                 if (elapsedTime < spinDuration)
                 {
-                    var clone = (GameObject)Instantiate(Slot1[randomSpinResult1], Slot1[randomSpinResult1].transform.position, Slot1[randomSpinResult1].transform.rotation);
+                    var clone = Instantiate(Slot1[randomSpinResult1], Slot1[randomSpinResult1].transform.position, Slot1[randomSpinResult1].transform.rotation);
                     clone.transform.SetParent(FirstReel.transform);
                     clone.transform.localScale = Vector3.one;
 
@@ -368,7 +368,7 @@ public class SlotMachineMano : MonoBehaviour
                     
 
 
-                    CloneFinal1 = (GameObject)Instantiate(Slot1[cast1], Slot1[cast1].transform.position, Slot1[cast1].transform.rotation);
+                    CloneFinal1 = Instantiate(Slot1[cast1], Slot1[cast1].transform.position, Slot1[cast1].transform.rotation);
                     CloneFinal1.transform.SetParent(FirstReel.transform);
                     CloneFinal1.GetComponent<SpinMano>().Stop = true;
                     CloneFinal1.transform.localScale = Vector3.one;
@@ -400,7 +400,7 @@ public class SlotMachineMano : MonoBehaviour
 
                 if (elapsedTime < spinDuration)
                 {
-                    var clone = (GameObject)Instantiate(Slot2[randomSpinResult2], Slot2[randomSpinResult2].transform.position, Slot2[randomSpinResult2].transform.rotation);
+                    var clone = Instantiate(Slot2[randomSpinResult2], Slot2[randomSpinResult2].transform.position, Slot2[randomSpinResult2].transform.rotation);
                     clone.transform.SetParent(SecondReel.transform);
                     clone.transform.localScale = Vector3.one;
                     clone.SetActive(true);
@@ -440,7 +440,7 @@ public class SlotMachineMano : MonoBehaviour
                     }
 
 
-                    CloneFinal2 = (GameObject)Instantiate(Slot2[cast2], Slot2[cast2].transform.position, Slot2[cast2].transform.rotation);
+                    CloneFinal2 = Instantiate(Slot2[cast2], Slot2[cast2].transform.position, Slot2[cast2].transform.rotation);
                     CloneFinal2.transform.SetParent(SecondReel.transform);
                     CloneFinal2.GetComponent<SpinMano>().Stop = true;
                     CloneFinal2.transform.localScale = Vector3.one;
@@ -469,7 +469,7 @@ public class SlotMachineMano : MonoBehaviour
 
                 if (elapsedTime < spinDuration)
                 {
-                    var clone = (GameObject)Instantiate(Slot3[randomSpinResult3], Slot3[randomSpinResult3].transform.position, Slot3[randomSpinResult3].transform.rotation);
+                    var clone = Instantiate(Slot3[randomSpinResult3], Slot3[randomSpinResult3].transform.position, Slot3[randomSpinResult3].transform.rotation);
                     clone.transform.SetParent(ThirdReel.transform);
                     clone.transform.localScale = Vector3.one;
                     clone.SetActive(true);
@@ -530,7 +530,7 @@ public class SlotMachineMano : MonoBehaviour
                     }
 
 
-                    CloneFinal3 = (GameObject)Instantiate(Slot3[cast3], Slot3[cast3].transform.position, Slot3[cast3].transform.rotation);
+                    CloneFinal3 = Instantiate(Slot3[cast3], Slot3[cast3].transform.position, Slot3[cast3].transform.rotation);
                     CloneFinal3.transform.SetParent(ThirdReel.transform);
                     CloneFinal3.GetComponent<SpinMano>().Stop = true;
                     CloneFinal3.transform.localScale = Vector3.one;
