@@ -150,16 +150,16 @@ public class ExploderAI : MonoBehaviour {
         }
 
         // Linear falloff over 10 units: distance 0 gives 1, 4 gives 0.6, 10 or more gives 0.
-        float dis = 1 - Mathf.Clamp01(distance / 10.0f);
+        float intensity = 1 - Mathf.Clamp01(distance / 10.0f);
 
         // At 10 units or more there is no shake and no damage, but the sound still plays up to 15
         // units.
-        if (dis != 0)
+        if (intensity != 0)
         {
-            Shake.shakeAmount = new Vector3(dis, dis, dis);
-            Shake.rotationAmount = new Vector3(dis, dis, dis);
+            Shake.shakeAmount = new Vector3(intensity, intensity, intensity);
+            Shake.rotationAmount = new Vector3(intensity, intensity, intensity);
 
-            if (dis >= 0.6f)
+            if (intensity >= 0.6f)
             {
                 Shake.numberOfShakes = 2;
             }
@@ -168,11 +168,11 @@ public class ExploderAI : MonoBehaviour {
                 Shake.numberOfShakes = 1;
             }
 
-            // Damage only within 5 units. For example, at distance 2, dis is 0.8 and the player
+            // Damage only within 5 units. For example, at distance 2, intensity is 0.8 and the player
             // takes exploderDamageToPlayer * 0.32.
-            if (dis >= 0.5f)
+            if (intensity >= 0.5f)
             {
-                Player.SendMessage("TakeExplosionDamage", EnemyData.exploderDamageToPlayer * dis / 2.5f, SendMessageOptions.DontRequireReceiver);
+                Player.SendMessage("TakeExplosionDamage", EnemyData.exploderDamageToPlayer * intensity / 2.5f, SendMessageOptions.DontRequireReceiver);
             }
             Shake.Shake();
         }

@@ -76,14 +76,14 @@ public class ExplosionMano : MonoBehaviour {
 	void AreaDamage () {
 		Collider[] hitColliders = Physics.OverlapSphere (transform.position,radius);
 		foreach (Collider col in hitColliders) {
-			EnemyHealthMana goti = col.GetComponent<EnemyHealthMana> () ;
-			if (goti != null) {
-				float distance = Vector3.Distance(this.transform.position, goti.transform.position);
+			EnemyHealthMana enemyHealth = col.GetComponent<EnemyHealthMana> () ;
+			if (enemyHealth != null) {
+				float distance = Vector3.Distance(this.transform.position, enemyHealth.transform.position);
 				// Linear falloff from the centre of the blast. With radius 2.5, an enemy 1 unit
 				// away takes 60% of the damage, and one at the edge or beyond takes 0.
 				float finalDmg = 1-Mathf.Clamp01(distance/radius);
 				finalDmg *= damage;
-				goti.ApplyBombDamage(finalDmg);
+				enemyHealth.ApplyBombDamage(finalDmg);
 			}
 
 		}

@@ -118,20 +118,20 @@ public class ManoBulletMover : MonoBehaviour {
 
         distanceShake = Vector3.Distance(player.transform.position, this.transform.position);
 
-        float a1;
+        float intensity;
 
         // Strength drops linearly to zero at 10 units; at 3 units, 1 - 0.3 = 0.7.
-        a1 = 1 - Mathf.Clamp01(distanceShake / 10);
+        intensity = 1 - Mathf.Clamp01(distanceShake / 10);
 
         // At 10 units or more nothing happens.
-        if (a1 != 0)
+        if (intensity != 0)
         {
 
-            Shake.shakeAmount = new Vector3(a1, a1, a1);
-            Shake.rotationAmount = new Vector3(a1, a1, a1);
+            Shake.shakeAmount = new Vector3(intensity, intensity, intensity);
+            Shake.rotationAmount = new Vector3(intensity, intensity, intensity);
 
             // Within 4 units (strength of at least 0.6) two shakes are used.
-            if (a1 >= 0.6f)
+            if (intensity >= 0.6f)
             {
                 Shake.numberOfShakes = 2;
             }
@@ -142,9 +142,9 @@ public class ManoBulletMover : MonoBehaviour {
 
             // Within 5 units the player also takes Damage * strength / 5; Damage 100 at 3 units
             // gives 100 * 0.7 / 5 = 14.
-            if (a1 >= 0.5f)
+            if (intensity >= 0.5f)
             {
-                player.SendMessage("TakeExplosionDamage", Damage*a1/5, SendMessageOptions.DontRequireReceiver);
+                player.SendMessage("TakeExplosionDamage", Damage*intensity/5, SendMessageOptions.DontRequireReceiver);
             }
             Shake.Shake();
 

@@ -114,18 +114,18 @@ public class ManoBulletMover2 : MonoBehaviour
 
         distanceShake = Vector3.Distance(player.transform.position, this.transform.position);
 
-        float a1;
+        float intensity;
 
         // Same falloff as the bullet: zero at 10 units, 0.7 at 3 units.
-        a1 = 1 - Mathf.Clamp01(distanceShake / 10);
+        intensity = 1 - Mathf.Clamp01(distanceShake / 10);
 
-        if (a1 != 0)
+        if (intensity != 0)
         {
 
-            Shake.shakeAmount = new Vector3(a1, a1, a1);
-            Shake.rotationAmount = new Vector3(a1, a1, a1);
+            Shake.shakeAmount = new Vector3(intensity, intensity, intensity);
+            Shake.rotationAmount = new Vector3(intensity, intensity, intensity);
 
-            if (a1 >= 0.6f)
+            if (intensity >= 0.6f)
             {
                 Shake.numberOfShakes = 2;
             }
@@ -134,10 +134,10 @@ public class ManoBulletMover2 : MonoBehaviour
                 Shake.numberOfShakes = 1;
             }
 
-            if (a1 >= 0.5f)
+            if (intensity >= 0.5f)
             {
                 // Self damage only within 5 units, as Damage * strength / 5.
-                player.SendMessage("TakeExplosionDamage", Damage * a1 / 5, SendMessageOptions.DontRequireReceiver);
+                player.SendMessage("TakeExplosionDamage", Damage * intensity / 5, SendMessageOptions.DontRequireReceiver);
             }
             Shake.Shake();
 

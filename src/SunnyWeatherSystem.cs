@@ -174,7 +174,7 @@ public class SunnyWeatherSystem : MonoBehaviour
 		float progres = 0f;
 		// Fixed rate independent of moonTransistion. About 250 steps of 0.02 s, so roughly 5
 		// seconds.
-		float increment = 0.0039999997f;
+		float increment = 0.02f / 5f;
 
 		while (progres < 1f)
 		{

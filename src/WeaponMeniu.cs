@@ -34,17 +34,17 @@ public Button gunsb, meleeb, otherb, weaponsb, upgradesb, statisticsb;
 		{
 			// ColorBlock is a struct, so it is copied, changed and assigned back. Editing
 			// gunsb.colors.normalColor in place would not reach the button.
-			ColorBlock colors =  gunsb.colors;
-			colors.normalColor  = sviesi;
-			gunsb.colors = colors;
+			ColorBlock gunsColors =  gunsb.colors;
+			gunsColors.normalColor  = sviesi;
+			gunsb.colors = gunsColors;
 
-			ColorBlock colors2 =  meleeb.colors;
-			colors2.normalColor  = tamsi;
-			meleeb.colors = colors2;
+			ColorBlock meleeColors =  meleeb.colors;
+			meleeColors.normalColor  = tamsi;
+			meleeb.colors = meleeColors;
 
-			ColorBlock colors3 =  otherb.colors;
-			colors3.normalColor  = tamsi;
-			otherb.colors = colors3;
+			ColorBlock otherColors =  otherb.colors;
+			otherColors.normalColor  = tamsi;
+			otherb.colors = otherColors;
 
 			guns.SetActive(true);
 			melee.SetActive(false);
@@ -59,17 +59,17 @@ public Button gunsb, meleeb, otherb, weaponsb, upgradesb, statisticsb;
 	{
 		if (!melee.activeSelf) 
 		{
-			ColorBlock colors =  gunsb.colors;
-			colors.normalColor  = tamsi;
-			gunsb.colors = colors;
+			ColorBlock gunsColors =  gunsb.colors;
+			gunsColors.normalColor  = tamsi;
+			gunsb.colors = gunsColors;
 			
-			ColorBlock colors2 =  meleeb.colors;
-			colors2.normalColor  = sviesi;
-			meleeb.colors = colors2;
+			ColorBlock meleeColors =  meleeb.colors;
+			meleeColors.normalColor  = sviesi;
+			meleeb.colors = meleeColors;
 			
-			ColorBlock colors3 =  otherb.colors;
-			colors3.normalColor  = tamsi;
-			otherb.colors = colors3;
+			ColorBlock otherColors =  otherb.colors;
+			otherColors.normalColor  = tamsi;
+			otherb.colors = otherColors;
             
 			guns.SetActive(false);
 			melee.SetActive(true);
@@ -83,17 +83,17 @@ public Button gunsb, meleeb, otherb, weaponsb, upgradesb, statisticsb;
 	{
 		if (!other.activeSelf) 
 		{
-			ColorBlock colors =  gunsb.colors;
-			colors.normalColor  = tamsi;
-			gunsb.colors = colors;
+			ColorBlock gunsColors =  gunsb.colors;
+			gunsColors.normalColor  = tamsi;
+			gunsb.colors = gunsColors;
 			
-			ColorBlock colors2 =  meleeb.colors;
-			colors2.normalColor  = tamsi;
-			meleeb.colors = colors2;
+			ColorBlock meleeColors =  meleeb.colors;
+			meleeColors.normalColor  = tamsi;
+			meleeb.colors = meleeColors;
 
-			ColorBlock colors3 =  otherb.colors;
-			colors3.normalColor  = sviesi;
-			otherb.colors = colors3;
+			ColorBlock otherColors =  otherb.colors;
+			otherColors.normalColor  = sviesi;
+			otherb.colors = otherColors;
 
 			guns.SetActive(false);
 			melee.SetActive(false);
@@ -106,21 +106,21 @@ public Button gunsb, meleeb, otherb, weaponsb, upgradesb, statisticsb;
 	{
 		if (!weapons.activeSelf) 
 		{
-			ColorBlock colors =  weaponsb.colors;
-			colors.normalColor  = sviesi;
+			ColorBlock weaponsColors =  weaponsb.colors;
+			weaponsColors.normalColor  = sviesi;
             // Section tabs also switch a shadow object, kept in step with the button color.
             weaponsShadow.SetActive(true);
-            weaponsb.colors = colors;
+            weaponsb.colors = weaponsColors;
 			
-			ColorBlock colors2 =  upgradesb.colors;
-			colors2.normalColor  = tamsi;
+			ColorBlock upgradesColors =  upgradesb.colors;
+			upgradesColors.normalColor  = tamsi;
             upgradesShadow.SetActive(false);
-            upgradesb.colors = colors2;
+            upgradesb.colors = upgradesColors;
 			
-			ColorBlock colors3 =  statisticsb.colors;
-			colors3.normalColor  = tamsi;
+			ColorBlock statisticsColors =  statisticsb.colors;
+			statisticsColors.normalColor  = tamsi;
             statisticsShadow.SetActive(false);
-            statisticsb.colors = colors3;
+            statisticsb.colors = statisticsColors;
 			
 			weapons.SetActive(true);
 			upgrades.SetActive(false);
@@ -134,20 +134,20 @@ public Button gunsb, meleeb, otherb, weaponsb, upgradesb, statisticsb;
 	{
 		if (!upgrades.activeSelf) 
 		{
-			ColorBlock colors =  weaponsb.colors;
-			colors.normalColor  = tamsi;
+			ColorBlock weaponsColors =  weaponsb.colors;
+			weaponsColors.normalColor  = tamsi;
             weaponsShadow.SetActive(false);
-            weaponsb.colors = colors;
+            weaponsb.colors = weaponsColors;
 			
-			ColorBlock colors2 =  upgradesb.colors;
-			colors2.normalColor  = sviesi;
+			ColorBlock upgradesColors =  upgradesb.colors;
+			upgradesColors.normalColor  = sviesi;
             upgradesShadow.SetActive(true);
-            upgradesb.colors = colors2;
+            upgradesb.colors = upgradesColors;
 			
-			ColorBlock colors3 =  statisticsb.colors;
-			colors3.normalColor  = tamsi;
+			ColorBlock statisticsColors =  statisticsb.colors;
+			statisticsColors.normalColor  = tamsi;
             statisticsShadow.SetActive(false);
-            statisticsb.colors = colors3;
+            statisticsb.colors = statisticsColors;
 			
 			weapons.SetActive(false);
 			upgrades.SetActive(true);
@@ -160,20 +160,20 @@ public Button gunsb, meleeb, otherb, weaponsb, upgradesb, statisticsb;
 	{
 		if (!statistics.activeSelf) 
 		{
-			ColorBlock colors =  weaponsb.colors;
-			colors.normalColor  = tamsi;
+			ColorBlock weaponsColors =  weaponsb.colors;
+			weaponsColors.normalColor  = tamsi;
             weaponsShadow.SetActive(false);
-            weaponsb.colors = colors;
+            weaponsb.colors = weaponsColors;
 			
-			ColorBlock colors2 =  upgradesb.colors;
-			colors2.normalColor  = tamsi;
+			ColorBlock upgradesColors =  upgradesb.colors;
+			upgradesColors.normalColor  = tamsi;
             upgradesShadow.SetActive(false);
-            upgradesb.colors = colors2;
+            upgradesb.colors = upgradesColors;
 			
-			ColorBlock colors3 =  statisticsb.colors;
-			colors3.normalColor  = sviesi;
+			ColorBlock statisticsColors =  statisticsb.colors;
+			statisticsColors.normalColor  = sviesi;
             statisticsShadow.SetActive(true);
-            statisticsb.colors = colors3;
+            statisticsb.colors = statisticsColors;
 
 			weapons.SetActive(false);
 			upgrades.SetActive(false);
@@ -190,20 +190,20 @@ public Button gunsb, meleeb, otherb, weaponsb, upgradesb, statisticsb;
     {
         if (!Slots777.activeSelf)
         {
-            ColorBlock colors = weaponsb.colors;
-            colors.normalColor = tamsi;
+            ColorBlock weaponsColors = weaponsb.colors;
+            weaponsColors.normalColor = tamsi;
             weaponsShadow.SetActive(false);
-            weaponsb.colors = colors;
+            weaponsb.colors = weaponsColors;
 
-            ColorBlock colors2 = upgradesb.colors;
-            colors2.normalColor = tamsi;
+            ColorBlock upgradesColors = upgradesb.colors;
+            upgradesColors.normalColor = tamsi;
             upgradesShadow.SetActive(false);
-            upgradesb.colors = colors2;
+            upgradesb.colors = upgradesColors;
 
-            ColorBlock colors3 = statisticsb.colors;
-            colors3.normalColor = tamsi;
+            ColorBlock statisticsColors = statisticsb.colors;
+            statisticsColors.normalColor = tamsi;
             statisticsShadow.SetActive(false);
-            statisticsb.colors = colors3;
+            statisticsb.colors = statisticsColors;
 
             weapons.SetActive(false);
             upgrades.SetActive(false);
